@@ -19,7 +19,7 @@ namespace VELDETRO {
             this.Path = Path;
         }
 
-        private static void fghCircleTable(double[] sint, double[] cost, int n) {
+        internal static void fghCircleTable(double[] sint, double[] cost, int n) {
             int i;
 
             int size = Math.Abs(n);
@@ -523,7 +523,7 @@ namespace VELDETRO {
 
                         for (int i = 0; i < 6; i++) {
                             ty.glBegin(2);
-                            ty.glColor(Data.color[i]);
+                            ty.glColor(CubeData.color[i]);
                             ty.glNormal(CubeData.normalf[i]);
                             for (int j = 0; j < 4; j++) {
                                 float[] f = CubeData.vertexf[CubeData.face[i][j]];
@@ -677,7 +677,7 @@ namespace VELDETRO {
                             }
 
                             for (int q = 0; q < 4; q++) {
-                                f = CubeData.vertexf[Data.face[s][q]];
+                                f = CubeData.vertexf[CubeData.face[s][q]];
 
                                 XX = f[0] + i - (1.0f + Scale);
                                 YY = f[1] + j - (1.0f + Scale);

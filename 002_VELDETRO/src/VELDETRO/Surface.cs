@@ -289,6 +289,57 @@ namespace VELDETRO
 
         #region "繪圖方法"
         /// <summary>
+        /// 將塊面畫到畫布上
+        /// Center 中心位置
+        /// </summary>
+        public unsafe void Draw(Bitmap bmp, Point3D Center)
+        {
+            if (zBuff == null || zBuffSize != bmp.Size)
+            {
+                zBuff = new int[bmp.Width, bmp.Height];
+                zObject = new ObjectItem[bmp.Width, bmp.Height];
+                SurfaceArray = new Surface[bmp.Width, bmp.Height];
+                zBuffSize = bmp.Size;
+            }
+            if (Parent.IsUseTransparent)
+            {
+                Array.Clear(zObject, 0, zObject.Length);
+                Items.Sort(CompareDes);
+            }
+            else
+            {
+                Items.Sort(Compare);
+            }
+            BitmapData To = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+            Dictionary<Bitmap, BitmapData> Froms = new Dictionary<Bitmap, BitmapData>();
+            try
+            {
+                foreach (Surface sf in Items)
+                {
+                    if (!sf.IsDraw || !sf.ParentObject.IsDraw || sf.DrawType == DrawType.Nodraw) continue;
+                    Texture tex = sf.ParentFace.Texture;
+                    BitmapData From = null;
+                    if (tex != null && tex.bmpTexImage2D != null && sf.DrawType != DrawType.ColorOnly && !Froms.TryGetValue(tex.bmpTexImage2D, out From))
+                    {
+                        From = tex.bmpTexImage2D.LockBits(new Rectangle(0, 0, tex.TextureWidth, tex.TextureHeight), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+                        Froms.Add(tex.bmpTexImage2D, From);
+                    }
+                    byte* FromPtr = From == null ? null : (byte*)From.Scan0;
+                    int FromLine = From == null ? 0 : From.Stride;
+                    int FromMaxBytes = From == null ? 0 : From.Stride * From.Height;
+                    TextureMapping(sf.TopVertex1, sf.Vertexs31, bmp.Width, bmp.Height, (byte*)To.Scan0, To.Stride, sf.ImageRect, FromPtr, FromLine, FromMaxBytes, Center, sf.ParentObject.IsTransparent, sf.ParentObject.BackColor, sf);
+                    if (sf.Vertexs32 != null)
+                        TextureMapping(sf.TopVertex2, sf.Vertexs32, bmp.Width, bmp.Height, (byte*)To.Scan0, To.Stride, sf.ImageRect, FromPtr, FromLine, FromMaxBytes, Center, sf.ParentObject.IsTransparent, sf.ParentObject.BackColor, sf);
+                }
+            }
+            finally
+            {
+                foreach (KeyValuePair<Bitmap, BitmapData> f in Froms) f.Key.UnlockBits(f.Value);
+                bmp.UnlockBits(To);
+            }
+        }
+
+        /// <summary>
         ///貼上對應的小圖
         /// Top 旋轉方向
         /// gi 對應到小圖的3個頂點
