@@ -132,27 +132,27 @@ namespace VeldeVan
                 case LookAt.VE:
                     AngleX = ViewPoint.Y;
                     AngleY = 270;
-                    AngleZ = 90- (planets.earth.GetRotateAngle(dt,0) + ViewPoint.X );
+                    AngleZ = (float)(90- (planets.earth.GetRotateAngle(dt,0) + ViewPoint.X ));
                     break;
                 case LookAt.VW:
                     AngleX = ViewPoint.Y;
                     AngleY = 90;
-                    AngleZ = 90 - (planets.earth.GetRotateAngle(dt, 0) + ViewPoint.X);
+                    AngleZ = (float)(90 - (planets.earth.GetRotateAngle(dt, 0) + ViewPoint.X));
                     break;
                 case LookAt.VS:
                     AngleX =  ViewPoint.Y;
                     AngleY = 0;
-                    AngleZ = 90 - (planets.earth.GetRotateAngle(dt, 0) + ViewPoint.X);
+                    AngleZ = (float)(90 - (planets.earth.GetRotateAngle(dt, 0) + ViewPoint.X));
                     break;
                 case LookAt.VN:
                     AngleX = ViewPoint.Y;
                     AngleY = 180;
-                    AngleZ =  90 - (planets.earth.GetRotateAngle(dt, 0) + ViewPoint.X);
+                    AngleZ = (float)(90 - (planets.earth.GetRotateAngle(dt, 0) + ViewPoint.X));
                     break;
                 case LookAt.VU:
                     AngleX = 90- ViewPoint.Y;
                     AngleY = 180;
-                    AngleZ =  270- (planets.earth.GetRotateAngle(dt, 0) + ViewPoint.X);
+                    AngleZ = (float)(270- (planets.earth.GetRotateAngle(dt, 0) + ViewPoint.X));
                     break;
 
 
