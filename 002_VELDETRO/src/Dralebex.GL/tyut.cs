@@ -404,7 +404,7 @@ namespace VELDETRO {
 
             /****** FACE ******/
 
-            Bitmap dicePicture = new Bitmap(Path + "\\dice1.bmp");
+            Bitmap dicePicture = new Bitmap(File.OpenRead(Path + "\\dice1.bmp"));
             Bitmap[] dicePictures = new Bitmap[6];
             for (int i = 0; i < 6; i++) {
 
