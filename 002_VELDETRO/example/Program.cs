@@ -15,7 +15,7 @@ namespace VeldetroExample
             ty.gluPerspective(15, 1, 1, 4000);
             ty.SetViewSize(480, 320);
             ty.SetCameraPoition(0.5f, 0.5f, 0.5f);
-            ty.gluLookRotate(25, -35, 0);
+            ty.gluLookRotate(-25, 35, 0);
             ty.glScale(0.6f);
 
             // 6面(300x300)を横に並べたキューブの画像

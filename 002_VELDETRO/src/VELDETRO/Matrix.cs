@@ -117,28 +117,28 @@ namespace VELDETRO
             return this;
         }
         /// <summary>
-        /// X軸回転 (glRotatef)
+        /// X軸回転 (DirectX形式の行列: 天球の各視点が背面の中央に来る向き)
         /// </summary>
         public static Matrix4x4 SetToRotateX(float deg)
         {
             float s = Object3D.Sin(deg), c = Object3D.Cos(deg);
-            return new Matrix4x4() { m11 = 1, m22 = c, m23 = -s, m32 = s, m33 = c, m44 = 1 };
+            return new Matrix4x4() { m11 = 1, m22 = c, m23 = s, m32 = -s, m33 = c, m44 = 1 };
         }
         /// <summary>
-        /// Y軸回転 (glRotatef)
+        /// Y軸回転 (DirectX形式の行列)
         /// </summary>
         public static Matrix4x4 SetToRotateY(float deg)
         {
             float s = Object3D.Sin(deg), c = Object3D.Cos(deg);
-            return new Matrix4x4() { m11 = c, m13 = s, m22 = 1, m31 = -s, m33 = c, m44 = 1 };
+            return new Matrix4x4() { m11 = c, m13 = -s, m22 = 1, m31 = s, m33 = c, m44 = 1 };
         }
         /// <summary>
-        /// Z軸回転 (glRotatef)
+        /// Z軸回転 (DirectX形式の行列)
         /// </summary>
         public static Matrix4x4 SetToRotateZ(float deg)
         {
             float s = Object3D.Sin(deg), c = Object3D.Cos(deg);
-            return new Matrix4x4() { m11 = c, m12 = -s, m21 = s, m22 = c, m33 = 1, m44 = 1 };
+            return new Matrix4x4() { m11 = c, m12 = s, m21 = -s, m22 = c, m33 = 1, m44 = 1 };
         }
         public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
         {
