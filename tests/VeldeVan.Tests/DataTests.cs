@@ -7,14 +7,6 @@ namespace VeldeVan.Tests
 {
     public class DataTests
     {
-        static GL3D NewScene()
-        {
-            GL3D ty = new GL3D();
-            ty.gluLookAt(1, 1, 1, 0, 0, 0, 0, 1, 0);
-            ty.gluPerspective(15, 1, 1, 4000);
-            return ty;
-        }
-
         static Planets NewPlanets(GL3D ty)
         {
             return new Planets(ty, new glut(ty), new tyut(ty, "."), 40, LookAt.ViewEarth, false, new PointF(135, 35),
@@ -24,7 +16,7 @@ namespace VeldeVan.Tests
         [Fact]
         public void Orbits_give_the_positions_of_2000_01_01()
         {
-            Planets p = NewPlanets(NewScene());
+            Planets p = NewPlanets(EngineTests.NewScene());
             DateTime dt = new DateTime(2000, 1, 1, 12, 0, 0);
             p.CalcOrbit(dt, LookAt.Moon); // seen from the Earth
             Assert.InRange(p.sun.OrbitInfo.RA, 279.5, 282.5);
@@ -47,7 +39,7 @@ namespace VeldeVan.Tests
         [Fact]
         public void Stars_read_the_catalogue_names_lines_boundaries_and_milky_way()
         {
-            Stars s = new Stars(NewScene(), null, new tyut(NewScene(), "."), 40f, new Size(600, 400));
+            Stars s = new Stars(EngineTests.NewScene(), null, new tyut(EngineTests.NewScene(), "."), 40f, new Size(600, 400));
             Assert.Equal(45, s.StarInfos.Count);
             StarInfo betelgeuse = s.StarInfos[27989];
             Assert.Equal("ベテルギウス", betelgeuse.Name); // Shift-JIS hip_100.csv

@@ -10,7 +10,7 @@ namespace VeldeVan.Tests
 {
     public class EngineTests
     {
-        static GL3D NewScene()
+        internal static GL3D NewScene()
         {
             GL3D ty = new GL3D();
             ty.gluLookAt(1, 1, 1, 0, 0, 0, 0, 1, 0);
