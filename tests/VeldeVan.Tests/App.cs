@@ -32,11 +32,6 @@ namespace VeldeVan.Tests
             return (T)t.GetField(name, All).GetValue(o);
         }
 
-        internal static void Set(object o, string name, object value)
-        {
-            o.GetType().GetField(name, All).SetValue(o, value);
-        }
-
         internal static object Call(object o, string name, params object[] args)
         {
             Type t = o.GetType();

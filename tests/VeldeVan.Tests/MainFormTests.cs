@@ -43,11 +43,11 @@ namespace VeldeVan.Tests
             Bitmap bmp = App.View(f, "軌道");
             Assert.Equal(9, App.Planets(f).Orbits.Children.Count);
             Assert.Contains(App.Planets(f).sun.sun, App.Drawn(f));
-            int red = 0;
+            int green = 0;
             for (int x = 0; x < bmp.Width; x++)
                 for (int y = 0; y < bmp.Height; y++)
-                    if (bmp.GetPixel(x, y).ToArgb() == Color.Green.ToArgb()) red++;
-            Assert.True(red > 20, "the Earth's orbit line is drawn");
+                    if (bmp.GetPixel(x, y).ToArgb() == Color.Green.ToArgb()) green++;
+            Assert.True(green > 20, "the Earth's orbit line is drawn");
             f.Dispose();
         }
 
