@@ -84,6 +84,16 @@ namespace VeldeVan.Tests
             throw new Exception("not drawn: " + o.Name);
         }
 
+        // north, east and up of RA/Dec (degrees) at frmMain's UTC and view point; GMST by the IAU 1982 expression
+        internal static Point3D Horizon(frmMain f, double ra, double dec)
+        {
+            double days = (Get<DateTime>(f, "UTC") - new DateTime(2000, 1, 1, 12, 0, 0)).TotalDays;
+            double h = (280.46061837 + 360.98564736629 * days + f.ViewPoint.X - ra) * Math.PI / 180;
+            double d = dec * Math.PI / 180, p = f.ViewPoint.Y * Math.PI / 180;
+            return new Point3D(Math.Cos(p) * Math.Sin(d) - Math.Sin(p) * Math.Cos(d) * Math.Cos(h), -Math.Cos(d) * Math.Sin(h),
+                Math.Sin(p) * Math.Sin(d) + Math.Cos(p) * Math.Cos(d) * Math.Cos(h));
+        }
+
         internal static int Lit(Bitmap bmp)
         {
             int n = 0;

@@ -33,9 +33,9 @@ namespace VeldeVan.Tests
         {
             Close(Object3D.Rotate3D(Object3D.CreateRotationBase(90, 0, 0), new Point3D(0, 1, 0)), 0, 0, -1);
             Close(Object3D.Rotate3D(Object3D.CreateRotationBase(0, 90, 0), new Point3D(0, 0, 1)), -1, 0, 0);
-            Close(Object3D.Rotate3D(Object3D.CreateRotationBase(0, 0, 90), new Point3D(1, 0, 0)), 0, -1, 0);
-            // Z first, then X, then Y: (1,0,0) -Z90-> (0,-1,0) -X90-> (0,0,1) -Y90-> (-1,0,0)
-            Close(Object3D.Rotate3D(Object3D.CreateRotationBase(90, 90, 90), new Point3D(1, 0, 0)), -1, 0, 0);
+            Close(Object3D.Rotate3D(Object3D.CreateRotationBase(0, 0, 90), new Point3D(1, 0, 0)), 0, 1, 0);
+            // Z first, then X, then Y: (0,1,0) -Z90-> (-1,0,0) -X90-> (-1,0,0) -Y90-> (0,0,-1)
+            Close(Object3D.Rotate3D(Object3D.CreateRotationBase(90, 90, 90), new Point3D(0, 1, 0)), 0, 0, -1);
             Close(Object3D.Translate(new Point3D(1, 2, 3), 1, -2, 0.5f), 2, 0, 3.5f);
             Close(Object3D.Scale(new Point3D(1, 2, 3), 2), 2, 4, 6);
             Assert.Equal(90f, Object3D.WhatAngle(new Point3D(1, 0, 0), new Point3D(0, 0, 5)), 3);

@@ -81,19 +81,54 @@ namespace VeldeVan.Tests
         }
 
         [Fact]
-        public void Job05_observer_views_look_in_their_own_directions()
+        public void Celestial_views_turn_the_view_point_marker_with_the_earth()
         {
             frmMain f = App.Open();
-            App.Get<ComboBox>(f, "cmbDispArea").SelectedIndex = 2;
-            Dictionary<string, string> seen = new Dictionary<string, string>();
-            foreach (string view in new[] { "東向", "西向", "南向", "北向", "真上" })
+            foreach (int hour in new[] { 0, 6 })
             {
-                App.View(f, view);
-                Stars s = App.Stars(f);
-                seen[view] = string.Join(",", s.stars.RotateMatrix.m11, s.stars.RotateMatrix.m23, s.stars.RotateMatrix.m32);
-                Assert.Equal(LookAt.ViewPoint, App.Get<LookAt>(f, "LookAt") & LookAt.MaskView);
+                App.Get<HScrollBar>(f, "hsHour").Value = hour;
+                App.View(f, "春分点");
+                Planets p = App.Planets(f);
+                List<VertexItem> v = p.earth.EarthPoint[2].Faces[0].Verts;
+                Point3D marker = new Point3D(v[1].p3d.X - v[0].p3d.X, v[1].p3d.Y - v[0].p3d.Y, v[1].p3d.Z - v[0].p3d.Z);
+                // the Sun's distance from the zenith: the angle from the view point to the sub-solar point
+                double due = Math.Acos(App.Horizon(f, p.sun.OrbitInfo.RA, p.sun.OrbitInfo.Dec).Z) * 180 / Math.PI;
+                Assert.InRange(Object3D.WhatAngle(marker, p.sun.ThisObject.Position), due - 2, due + 2);
             }
-            Assert.Equal(5, new HashSet<string>(seen.Values).Count);
+            f.Dispose();
+        }
+
+        // a view-space direction in the stars' frame (X = -cos RA cos Dec, Y = -sin RA cos Dec, Z = sin Dec), then north, east, up
+        static Point3D Seen(frmMain f, Point3D v)
+        {
+            foreach (Matrix4x4 m in new[] { App.Ty(f).LookMatrix, App.Stars(f).stars.RotateMatrix })
+                v = new Point3D(m.m11 * v.X + m.m21 * v.Y + m.m31 * v.Z, m.m12 * v.X + m.m22 * v.Y + m.m32 * v.Z, m.m13 * v.X + m.m23 * v.Y + m.m33 * v.Z);
+            return App.Horizon(f, Math.Atan2(-v.Y, -v.X) * 180 / Math.PI, Math.Asin(v.Z / v.Length) * 180 / Math.PI);
+        }
+
+        [Fact]
+        public void Job05_observer_views_face_their_own_direction_with_the_sky_unmirrored()
+        {
+            frmMain f = App.Open();
+            // view, its axis (the back centre) and the screen's right, as north, east, up
+            Dictionary<string, Point3D[]> views = new Dictionary<string, Point3D[]>
+            {
+                { "東向", new[] { new Point3D(0, 1, 0), new Point3D(-1, 0, 0) } },
+                { "西向", new[] { new Point3D(0, -1, 0), new Point3D(1, 0, 0) } },
+                { "南向", new[] { new Point3D(-1, 0, 0), new Point3D(0, -1, 0) } },
+                { "北向", new[] { new Point3D(1, 0, 0), new Point3D(0, 1, 0) } },
+                { "真上", new[] { new Point3D(0, 0, 1), new Point3D(0, -1, 0) } },
+            };
+            foreach (int hour in new[] { 0, 6 })
+            {
+                App.Get<HScrollBar>(f, "hsHour").Value = hour;
+                foreach (KeyValuePair<string, Point3D[]> view in views)
+                {
+                    App.View(f, view.Key);
+                    Assert.InRange(Object3D.WhatAngle(Seen(f, new Point3D(0, 0, -1)), view.Value[0]), 0f, 5f);
+                    Assert.InRange(Object3D.WhatAngle(Seen(f, new Point3D(1, 0, 0)), view.Value[1]), 0f, 5f);
+                }
+            }
             Assert.Equal(50, App.Get<VScrollBar>(f, "vsUpDown").Value); // 真上 centres the view
             f.Dispose();
         }

@@ -133,12 +133,12 @@ namespace VELDETRO
             return new Matrix4x4() { m11 = c, m13 = -s, m22 = 1, m31 = s, m33 = c, m44 = 1 };
         }
         /// <summary>
-        /// Z軸回転 (DirectX形式の行列)
+        /// Z軸回転 (OpenGL形式の行列: 観測点の空と地球の自転の向き)
         /// </summary>
         public static Matrix4x4 SetToRotateZ(float deg)
         {
             float s = Object3D.Sin(deg), c = Object3D.Cos(deg);
-            return new Matrix4x4() { m11 = c, m12 = s, m21 = -s, m22 = c, m33 = 1, m44 = 1 };
+            return new Matrix4x4() { m11 = c, m12 = -s, m21 = s, m22 = c, m33 = 1, m44 = 1 };
         }
         public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
         {

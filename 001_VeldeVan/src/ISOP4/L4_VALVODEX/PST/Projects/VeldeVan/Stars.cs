@@ -131,12 +131,12 @@ namespace VeldeVan
 
                 case LookAt.VE:
                     AngleX = ViewPoint.Y;
-                    AngleY = 270;
+                    AngleY = 90;
                     AngleZ = (float)(90- (planets.earth.GetRotateAngle(dt,0) + ViewPoint.X ));
                     break;
                 case LookAt.VW:
                     AngleX = ViewPoint.Y;
-                    AngleY = 90;
+                    AngleY = 270;
                     AngleZ = (float)(90 - (planets.earth.GetRotateAngle(dt, 0) + ViewPoint.X));
                     break;
                 case LookAt.VS:
