@@ -459,6 +459,7 @@ namespace VELDETRO
         internal static void Copy(ObjectItem f, ObjectItem t)
         {
             t.m_Num = f.m_Num;
+            t.Name = f.Name;
             t.m_Surfaces = f.m_Surfaces;
             t.Center = f.Center;
             t.ScaleFar = f.ScaleFar;
@@ -472,6 +473,13 @@ namespace VELDETRO
             t.Position = f.Position;
             t.PositionAngle = f.PositionAngle;
             t.PositionMatrix = f.PositionMatrix;
+            t.ScaleRate = f.ScaleRate;
+            t.Scale = f.Scale;
+            t.IsDraw = f.IsDraw;
+            t.IsDrawBackSide = f.IsDrawBackSide;
+            t.IsDrawPoints = f.IsDrawPoints;
+            t.ReflectionRate = f.ReflectionRate;
+            t.Transparency = f.Transparency;
 
             t.Faces = new List<FaceItem>();
             foreach (FaceItem ffi in f.Faces)
@@ -543,7 +551,7 @@ namespace VELDETRO
                 if (t.Norms.Count > k) {
                     t.Verts[k].NormalItem = t.Norms[k];
                 }
-                else
+                else if (t.Norms.Count > 0)
                 { 
                     t.Verts[k].NormalItem = t.Norms[0];
                 }

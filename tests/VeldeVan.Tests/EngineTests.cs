@@ -75,6 +75,44 @@ namespace VeldeVan.Tests
             ty.Draw(bmp, Color.Black, false);
             Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(100, 105).ToArgb());
             Assert.Same(tri, ty.Surfaces.GetFace(100, 105).ParentObject);
+
+            // the light's colour tints the lit surface in its own channels
+            ty.glColor(Color.Black);
+            ty.IsLight = true;
+            ty.LightColor = Color.FromArgb(200, 0, 0);
+            ty.IsUseTransparent = false;
+            ty.Draw(bmp, Color.Black, false);
+            Assert.True(bmp.GetPixel(100, 105).R > 0);
+            Assert.Equal(0, bmp.GetPixel(100, 105).G);
+        }
+
+        [Fact]
+        public void Primitives_make_their_surfaces_and_a_clone_keeps_its_scale()
+        {
+            GL3D ty = NewScene();
+            ty.glBegin(GL3D.GL_POLYGON);
+            ty.glVertex(0, 0, 0); ty.glVertex(1, 0, 0); ty.glVertex(0, 1, 0);
+            ty.glEnd();
+            ty.CreateSurface(ty.CurrentObjectItem, ty.CurrentObjectItem.Surfaces, null);
+            Assert.Equal(3, ty.CurrentObjectItem.Surfaces.Items[0].Vertexs.Length);
+
+            foreach (int style in new[] { GL3D.GL_LINE_STRIP, GL3D.GL_LINE_LOOP })
+            {
+                ty.tyNewObject();
+                ty.glBegin(style);
+                ty.glVertex(0, 0, 0); ty.glVertex(1, 0, 0); ty.glVertex(1, 1, 0);
+                ty.glEnd();
+                ty.CreateSurface(ty.CurrentObjectItem, ty.CurrentObjectItem.Surfaces, null);
+                Assert.Equal(style == GL3D.GL_LINE_STRIP ? 2 : 3, ty.CurrentObjectItem.Surfaces.Count);
+            }
+
+            ObjectItem o = ty.CurrentObjectItem;
+            o.Name = "loop";
+            o.SetScale(2, 2, 2);
+            ObjectItem c = o.Clone();
+            Assert.Equal("loop", c.Name);
+            c.ResetScale();
+            Close(c.Faces[0].Verts[2].ini, 1, 1, 0);
         }
 
         [Fact]
@@ -134,9 +172,10 @@ namespace VeldeVan.Tests
 
             ty.tyNewObject();
             tyut.WireRectangle(1, 1, 3, 2);
-            Assert.Equal(3 * 2 * 4, ty.CurrentObjectItem.Faces[0].Verts.Count);
+            Assert.Equal(3 * 2, ty.CurrentObjectItem.Faces.Count);
+            Assert.Equal(4, ty.CurrentObjectItem.Faces[5].Verts.Count);
             tyut.SolidRectangle(1, 1, 3, 2);
-            Assert.Equal(3, ty.CurrentObjectItem.Faces.Count);
+            Assert.Equal(3 * 2 + 2, ty.CurrentObjectItem.Faces.Count);
 
             ty.tyNewObject();
             tyut.Dice();
@@ -191,9 +230,13 @@ namespace VeldeVan.Tests
             ty.glBegin(GL3D.GL_POINTS); ty.glVertex(0, 0, 0); ty.glEnd();
             Assert.Equal(Color.White.ToArgb(), ty.CurrentObjectItem.Faces[0].Verts[0].Color.ToArgb());
             Assert.Equal(Color.LightYellow.ToArgb(), ty.CurrentObjectItem.Faces[1].Verts[0].Color.ToArgb());
+            DateTime now = DateTime.Now;
             tyut.Earth(1, 8, 4);
             Assert.Equal(500f, ty.Light.LightPosition.Z);
             Assert.Equal(113.4f, ty.CurrentObjectItem.Angle.X, 3);
+            // past the Sun's direction the meridian turns with the clock, 15 degrees an hour
+            double turned = ty.CurrentObjectItem.Angle.Z - (90 - ty.CurrentObjectItem.Angle.Y) - 180 - (now.Hour - 9 + now.Minute / 60.0) * 15;
+            Assert.InRange((turned % 360 + 540) % 360 - 180, -0.5, 0.5);
         }
     }
 }

@@ -216,18 +216,16 @@ namespace VELDETRO {
         /// <param name="WidthTimes">Width方向に何個並べるか</param>
         /// <param name="HeightTimes">Height方向に何個並べるか</param>
         public void WireRectangle(float Width, float Height, int WidthTimes, int HeightTimes) {
-            ty.glBegin(2);
-
             for (float h = 0; h < HeightTimes; h++) {
                 for (float w = 0; w < WidthTimes; w++) {
+                    ty.glBegin(2);
                     ty.glVertex(Width * w, Height * h, 0f);
                     ty.glVertex(Width * (w + 1), Height * h, 0f);
                     ty.glVertex(Width * (w + 1), Height * (h + 1), 0f);
                     ty.glVertex(Width * w, Height * (h + 1), 0f);
+                    ty.glEnd();
                 }
             }
-
-            ty.glEnd();
         }
 
         public void SolidRectangle(float Width, float Height, int WidthTimes, int HeightTimes) {
@@ -498,7 +496,7 @@ namespace VELDETRO {
             float Angle = (float)(90 - angle) % 360;
 
             // 中央子午線が昼の時刻にあたる角度を計算
-            double ltn = (((Real.Minute / 60.0) + ((Real.Hour - TimeDiff) * RovPH))) % 360;
+            double ltn = ((Real.Minute * RovPM) + ((Real.Hour - TimeDiff) * RovPH)) % 360;
             float Landscape = (float)((TimeDiffOnMap * 15) + ltn + angle + 180) % 360;
 
             ty.Light.LightPosition = new Point3D(0f, 0f, 500f);

@@ -1364,7 +1364,7 @@ namespace VELDETRO
 
                         // 多角形の周囲のみの線分
                         case GL_LINE_LOOP: case GL_LINE_STRIP:
-                            for ( int i = 0; i < f.Verts.Count; ++i )
+                            for ( int i = 0; i < f.Verts.Count - ( f.LineStyle == GL_LINE_STRIP ? 1 : 0 ); ++i )
                             {
                                 if ( i + 1 == f.Verts.Count )
                                 {
@@ -1390,9 +1390,9 @@ namespace VELDETRO
                                     Face.DrawUnit = DrawFaceUnit;
                                     k += 4;
                                 }
-                                if ( f.Verts.Count % k == 1 )
+                                if ( k == 0 ? f.Verts.Count == 3 : f.Verts.Count % k == 1 )
                                 {
-                                    VertexItem[] vip = GetVertexItems( dic, IsOpt, f.Verts[ k - 1 ], f.Verts[ k ], f.Verts[ 0 ] );
+                                    VertexItem[] vip = GetVertexItems( dic, IsOpt, f.Verts[ f.Verts.Count - 2 ], f.Verts[ f.Verts.Count - 1 ], f.Verts[ 0 ] );
                                     Face = Surfaces.Add( oi, f, 5, vip[ 0 ], vip[ 1 ], vip[ 2 ] );
                                     Face.DrawUnit = DrawFaceUnit;
                                 }

@@ -371,8 +371,8 @@ namespace VELDETRO
             float B = gi[0].Color.R;
             float G = gi[0].Color.G;
             float R = gi[0].Color.B;
-            float B1 = sf.ParentObject.Light.m_LightColor.G;
-            float G1 = sf.ParentObject.Light.m_LightColor.R;
+            float B1 = sf.ParentObject.Light.m_LightColor.R;
+            float G1 = sf.ParentObject.Light.m_LightColor.G;
             float R1 = sf.ParentObject.Light.m_LightColor.B;
             float LightBack = sf.ParentObject.Light.m_LightBack;//影子遠近
             float Transparency = sf.ParentObject.Transparency;//透明度
