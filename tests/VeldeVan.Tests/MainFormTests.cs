@@ -130,6 +130,10 @@ namespace VeldeVan.Tests
                 }
             }
             Assert.Equal(50, App.Get<VScrollBar>(f, "vsUpDown").Value); // 真上 centres the view
+            Earth earth = App.Planets(f).earth;
+            DateTime utc = App.Get<DateTime>(f, "UTC");
+            double slice = earth.GetSliceAngle(utc, f.ViewPoint.X) - earth.GetRotateAngle(utc, 0) - f.ViewPoint.X;
+            Assert.InRange((slice % 360 + 540) % 360 - 180, -0.01, 0.01); // the view point's meridian
             f.Dispose();
         }
 
@@ -360,19 +364,20 @@ namespace VeldeVan.Tests
             Assert.False(File.Exists("VeldeVan.ini"));
 
             App.Get<ComboBox>(f, "cmbTimeZone").SelectedIndex = 1;
-            App.Get<TextBox>(f, "txtTimeZone").Text = "6.5";
+            Assert.Equal("インド(+5.5)", App.Get<ComboBox>(f, "cmbTimeZone").Text);
+            App.Get<TextBox>(f, "txtTimeZone").Text = "5.5";
             App.Get<TextBox>(f, "txtLookSlice").Text = "139.7";
             App.Get<TextBox>(f, "txtLookTrack").Text = "35.7";
             App.Get<CheckBox>(f, "chkDefBoundary").Checked = true;
             Assert.Null(App.MessageOf(() => App.Call(f, "btnOK_Click", null, EventArgs.Empty)));
-            Assert.Contains("TimeZone=6.5", File.ReadAllText("VeldeVan.ini"));
-            Assert.Equal(6.5f, App.Get<float>(f, "TimeZone"));
+            Assert.Contains("TimeZone=5.5", File.ReadAllText("VeldeVan.ini"));
+            Assert.Equal(5.5f, App.Get<float>(f, "TimeZone"));
             App.Tick(f, "timer3");
             Assert.True(App.Get<Panel>(f, "pnlSetup").Left < 0);
             f.Dispose();
 
             f = App.Open(true);
-            Assert.Equal(6.5f, App.Get<float>(f, "TimeZone"));
+            Assert.Equal(5.5f, App.Get<float>(f, "TimeZone"));
             Assert.Equal(new PointF(139.7f, 35.7f), f.ViewPoint);
             Assert.Equal(1, App.Get<ComboBox>(f, "cmbTimeZone").SelectedIndex);
             Assert.True(App.Get<CheckBox>(f, "chkBoundary").Checked);
@@ -382,7 +387,7 @@ namespace VeldeVan.Tests
             App.Get<TextBox>(f, "txtTimeZone").Text = "1";
             App.Call(f, "btnCancel_Click", null, EventArgs.Empty);
             App.Tick(f, "timer3");
-            Assert.Equal(6.5f, App.Get<float>(f, "TimeZone"));
+            Assert.Equal(5.5f, App.Get<float>(f, "TimeZone"));
             f.Dispose();
         }
 

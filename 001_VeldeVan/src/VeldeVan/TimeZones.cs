@@ -7,7 +7,7 @@ namespace VeldeVan
 
         static LocalTime[] LocalTimes = new LocalTime[]{
             new LocalTime(+9.00F, "東京", "東京"),
-            new LocalTime(+6.50F, "インド", "インド"),
+            new LocalTime(+5.50F, "インド", "インド"),
             new LocalTime(+7.00F, "インドネシア", "インドネシア"),
                 new LocalTime(+7.00F, "｜　ジャカルタ", "｜　ジャカルタ"),
                 new LocalTime(+8.00F, "↓　バリ島", "↓　バリ島"),

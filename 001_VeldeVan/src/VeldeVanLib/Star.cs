@@ -117,7 +117,7 @@ namespace VeldeVan {
 			diffD = (float)(ts.TotalHours * this.PlanetInfo.AxisAnglePerHour) % 360;
 			double tmpRA = 0;
 			if (this.OrbitInfo != null) tmpRA = this.OrbitInfo.RA;
-			return (this.TimeDiffOnMap * 15 + diffD + tmpRA + 182) % 360;
+			return ((this.TimeDiffOnMap + TimeDiff) * 15 + diffD + tmpRA + 182) % 360;
 		}
 	}
 	class Earth : Planet {
