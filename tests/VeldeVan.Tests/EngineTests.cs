@@ -77,7 +77,6 @@ namespace VeldeVan.Tests
             Assert.Same(tri, ty.Surfaces.GetFace(100, 105).ParentObject);
 
             // the light's colour tints the lit surface in its own channels
-            ty.glColor(Color.Black);
             ty.IsLight = true;
             ty.LightColor = Color.FromArgb(200, 0, 0);
             ty.IsUseTransparent = false;
