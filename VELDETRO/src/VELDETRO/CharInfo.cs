@@ -41,11 +41,11 @@ namespace VELDETRO
         /// <summary>
         /// 分析上下轉折
         /// </summary>
-        internal void Anlize()
+        internal void Analyze()
         {
             foreach (CharAttr a in CharAttrs)
             {
-                a.Anlize();
+                a.Analyze();
             }
         }
     }
@@ -60,7 +60,7 @@ namespace VELDETRO
         internal List<CharPoint> CharPoints = new List<CharPoint>();
         internal List<CharLine> CharLines = new List<CharLine>();
         internal int VerticalLineCount = 0;
-        internal int HolizontalLineCount = 0;
+        internal int HorizontalLineCount = 0;
         internal int Line0011Count = 0;
         internal int Line0110Count = 0;
         internal int TopRightRCount = 0;
@@ -68,7 +68,7 @@ namespace VELDETRO
         internal int LeftBottomRCount = 0;
         internal int TopLeftRCount = 0;
 
-        internal void Anlize()
+        internal void Analyze()
         {
             float Angle = 0, Length = 0;
             int Count = 0, v = 0;
@@ -79,7 +79,7 @@ namespace VELDETRO
                 {
                     if (b.VectorX == 0 || b.VectorY == 0)//直線
                     {
-                        ChangAngle(this, CharLines[(i + v) / 2], Angle, Count, Length);
+                        ChangeAngle(this, CharLines[(i + v) / 2], Angle, Count, Length);
                         Count = 0; Length = 0; v = i;
                         if (b.VectorX == 0 && b.VectorY >= 0) Angle = b.VectorY;
                         if (b.VectorY == 0 && b.VectorX <= 0) Angle = b.VectorX;
@@ -92,7 +92,7 @@ namespace VELDETRO
                             {
                                 if (Math.Sign(Angle) != Math.Sign(b.VectorY))
                                 {
-                                    ChangAngle(this, CharLines[(i + v) / 2], Angle, Count, Length); 
+                                    ChangeAngle(this, CharLines[(i + v) / 2], Angle, Count, Length); 
                                     Count = 0; Length = 0; v = i;
                                 }
                                 Angle = b.VectorY;
@@ -103,7 +103,7 @@ namespace VELDETRO
                             {
                                 if (Math.Sign(Angle) != Math.Sign(b.VectorY))
                                 {
-                                    ChangAngle(this, CharLines[(i + v) / 2], Angle, Count, Length);
+                                    ChangeAngle(this, CharLines[(i + v) / 2], Angle, Count, Length);
                                     Count = 0; Length = 0; v = i;
                                 }
                                 Angle = b.VectorY;
@@ -115,10 +115,10 @@ namespace VELDETRO
                 }
             }
 
-            if (Count > 0)  ChangAngle(this, CharLines[(CharLines.Count + v) / 2], Angle, Count, Length);
+            if (Count > 0)  ChangeAngle(this, CharLines[(CharLines.Count + v) / 2], Angle, Count, Length);
         }
 
-        private void ChangAngle(CharAttr ca, CharLine cl, float Angle, int Count, float Length)
+        private void ChangeAngle(CharAttr ca, CharLine cl, float Angle, int Count, float Length)
         {
             if (Count >= 2)
             {
@@ -157,11 +157,11 @@ namespace VELDETRO
                 CharLine b = CharLines[i];
                 if (b.VectorX == 0 || b.VectorY == 0)//直線
                 {
-                    Darw(this, CharLines[(i + v) / 2], Angle, Count, Length);
+                    Draw(this, CharLines[(i + v) / 2], Angle, Count, Length);
                     Count = 0; Length = 0; v = i;
                     if (b.VectorX == 0 && b.VectorY >= 0)//下
                     {
-                        if (b.Length / Parent.CharSize.Size.Width > 0.4) HolizontalLineCount++;
+                        if (b.Length / Parent.CharSize.Size.Width > 0.4) HorizontalLineCount++;
                         Angle = b.VectorY;
                     }
                     if (b.VectorY == 0 && b.VectorX <= 0)//左
@@ -176,7 +176,7 @@ namespace VELDETRO
                     {
                         if (Math.Sign(Angle) != Math.Sign(b.VectorY))
                         {
-                            Darw(this, CharLines[(i + v) / 2], Angle, Count, Length);
+                            Draw(this, CharLines[(i + v) / 2], Angle, Count, Length);
                             Count = 0; Length = 0; v = i;
                         }
                         Angle = b.VectorY;
@@ -187,7 +187,7 @@ namespace VELDETRO
                     {
                         if (Math.Sign(Angle) != Math.Sign(b.VectorY))
                         {
-                            Darw(this, CharLines[(i + v) / 2], Angle, Count, Length);
+                            Draw(this, CharLines[(i + v) / 2], Angle, Count, Length);
                             Count = 0; Length = 0; v = i;
                         }
                         Angle = b.VectorY;
@@ -198,11 +198,11 @@ namespace VELDETRO
 
             }
             if (Count > 0)
-                ChangAngle(this, CharLines[(CharLines.Count + v) / 2], Angle, Count, Length);
-            Console.WriteLine("\t" + Parent.HoleCount + "\t" + VerticalLineCount + "\t" + HolizontalLineCount + "\t" + Line0011Count + "\t" + Line0110Count + "\t" + TopRightRCount + "\t" + RightBottomRCount + "\t" + LeftBottomRCount + "\t" + TopLeftRCount);
+                ChangeAngle(this, CharLines[(CharLines.Count + v) / 2], Angle, Count, Length);
+            Console.WriteLine("\t" + Parent.HoleCount + "\t" + VerticalLineCount + "\t" + HorizontalLineCount + "\t" + Line0011Count + "\t" + Line0110Count + "\t" + TopRightRCount + "\t" + RightBottomRCount + "\t" + LeftBottomRCount + "\t" + TopLeftRCount);
         }
 
-        private void Darw(CharAttr ca, CharLine cl, float Angle, int Count, float Length)
+        private void Draw(CharAttr ca, CharLine cl, float Angle, int Count, float Length)
         {
             if (Count >= 2)
             {

@@ -82,14 +82,6 @@ namespace VELDETRO
     }
 
     /// <summary>
-    /// glBeginの描画ライン種類
-    /// </summary>
-    public enum PrimitiveType
-    {
-        LINES = GL3D.GL_LINES
-    }
-
-    /// <summary>
     /// 4x4行列 (m14,m24,m34が移動量)
     /// </summary>
     public class Matrix4x4

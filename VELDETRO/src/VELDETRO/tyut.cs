@@ -24,7 +24,7 @@ namespace VELDETRO {
 
             int size = Math.Abs(n);
 
-            double angle = 2 * 3.14159265358979323846 / (n == 0 ? 1 : n);
+            double angle = 2 * Math.PI / (n == 0 ? 1 : n);
             sint[0] = 0f;
             cost[0] = 1f;
 
@@ -75,9 +75,9 @@ namespace VELDETRO {
             int j, i;
 
             if (IsFront) {
-                ty.glBegin(6);
+                ty.glBegin(GL3D.GL_TRIANGLE_FAN);
                 ty.glNormal(0f, 0f, 1f);
-                ty.glVertex(0.0, 0.0, (double)(radius + height / 2f));
+                ty.glVertex(0.0, 0.0, radius + height / 2f);
                 for (j = Slices; j >= Start; j--) {
                     ty.glNormal(cost1[j] * zh1, sint1[j] * zh1, z1);
                     ty.glVertex(cost1[j] * zh1 * radius, sint1[j] * zh1 * radius, z1 * radius + height / 2f);
@@ -88,7 +88,7 @@ namespace VELDETRO {
                     z1 = cost2[i + 1];
                     zh0 = zh1;
                     zh1 = sint2[i + 1];
-                    ty.glBegin(8);
+                    ty.glBegin(GL3D.GL_QUAD_STRIP);
                     for (j = Start; j <= Slices; j++) {
                         ty.glNormal(cost1[j] * zh1, sint1[j] * zh1, z1);
                         ty.glVertex(cost1[j] * zh1 * radius, sint1[j] * zh1 * radius, z1 * radius + height / 2f);
@@ -107,7 +107,7 @@ namespace VELDETRO {
                     z1 = cost2[i + 1];
                     zh0 = zh1;
                     zh1 = sint2[i + 1];
-                    ty.glBegin(8);
+                    ty.glBegin(GL3D.GL_QUAD_STRIP);
                     for (j = Start; j <= Slices; j++) {
                         ty.glNormal(cost1[j] * zh1, sint1[j] * zh1, z1);
                         ty.glVertex(cost1[j] * zh1 * radius, sint1[j] * zh1 * radius, z1 * radius - height / 2f);
@@ -118,7 +118,7 @@ namespace VELDETRO {
                 }
                 z0 = z1;
                 zh0 = zh1;
-                ty.glBegin(6);
+                ty.glBegin(GL3D.GL_TRIANGLE_FAN);
                 ty.glNormal(0f, 0f, -1f);
                 ty.glVertex(0.0, 0.0, -radius - height / 2f);
                 for (j = Start; j <= Slices; j++) {
@@ -135,7 +135,7 @@ namespace VELDETRO {
             int Slices = EndSlices == 0 ? slices : EndSlices;
 
             if (IsBack) {
-                ty.glBegin(6);
+                ty.glBegin(GL3D.GL_TRIANGLE_FAN);
                 ty.glNormal(0.0, 0.0, -1.0);
                 ty.glVertex(0.0, 0.0, -height / 2);
                 for (j = Start; j <= Slices; j++)
@@ -144,7 +144,7 @@ namespace VELDETRO {
             }
 
             if (IsFront) {
-                ty.glBegin(6);
+                ty.glBegin(GL3D.GL_TRIANGLE_FAN);
                 ty.glNormal(0.0, 0.0, 1.0);
                 ty.glVertex(0.0, 0.0, height / 2);
                 for (j = Slices; j >= Start; j--)
@@ -165,7 +165,7 @@ namespace VELDETRO {
             e = c - dr;
             int i, j;
             for (i = 0; i < stacks - 1; i++) {
-                ty.glBegin(8);
+                ty.glBegin(GL3D.GL_QUAD_STRIP);
                 for (j = 0; j <= slices; j++) {
                     ty.glNormal(cost[j] * zNorm, sint[j] * zNorm, aNorm);
                     ty.glVertex(cost[j] * c, sint[j] * c, a);
@@ -177,7 +177,7 @@ namespace VELDETRO {
                 e -= dr;
                 ty.glEnd();
             }
-            ty.glBegin(4);
+            ty.glBegin(GL3D.GL_TRIANGLES);
             ty.glNormal(cost[0] * zNorm, sint[0] * zNorm, aNorm);
             for (j = 0; j < slices; j++) {
                 ty.glVertex(cost[j] * c, sint[j] * c, a);
@@ -195,7 +195,7 @@ namespace VELDETRO {
             for (int i = 1; i <= stacks; i++) {
                 if (i == stacks) b = height;
 
-                ty.glBegin(8);
+                ty.glBegin(GL3D.GL_QUAD_STRIP);
                 for (int j = StartSlices; j <= EndSlices; j++) {
                     ty.glNormal(cost[j], sint[j], 0.0);
                     ty.glVertex(cost[j] * radius, sint[j] * radius, a - height / 2);
@@ -218,7 +218,7 @@ namespace VELDETRO {
         public void WireRectangle(float Width, float Height, int WidthTimes, int HeightTimes) {
             for (float h = 0; h < HeightTimes; h++) {
                 for (float w = 0; w < WidthTimes; w++) {
-                    ty.glBegin(2);
+                    ty.glBegin(GL3D.GL_LINE_LOOP);
                     ty.glVertex(Width * w, Height * h, 0f);
                     ty.glVertex(Width * (w + 1), Height * h, 0f);
                     ty.glVertex(Width * (w + 1), Height * (h + 1), 0f);
@@ -233,7 +233,7 @@ namespace VELDETRO {
             float y = -(Height * HeightTimes / 2f);
 
             for (float h = 0; h < HeightTimes; h++) {
-                ty.glBegin(8);
+                ty.glBegin(GL3D.GL_QUAD_STRIP);
                 for (float w = (WidthTimes-1); w >= 0; w--) {
                     ty.glNormal(0f, 0f, 1f);
                     ty.glVertex(x + Width * w, y + Height * h, 0f);
@@ -276,7 +276,7 @@ namespace VELDETRO {
             EndRange = ty.CurrentFaceItem.Num;
 
             // Move TOP
-            Trancerate(Range, EndRange, Height / 2, -Height / 2, 0f);
+            Translate(Range, EndRange, Height / 2, -Height / 2, 0f);
 
             // left
             Start = Slices / 4;
@@ -288,7 +288,7 @@ namespace VELDETRO {
             EndRange = ty.CurrentFaceItem.Num;
 
             // Move TOP
-            Trancerate(Range, EndRange, -Height / 2, -Height / 2, 0f);
+            Translate(Range, EndRange, -Height / 2, -Height / 2, 0f);
 
             // back
             Start = Slices / 2;
@@ -300,7 +300,7 @@ namespace VELDETRO {
             EndRange = ty.CurrentFaceItem.Num;
 
             // Move TOP
-            Trancerate(Range, EndRange, -Height / 2, Height / 2, 0f);
+            Translate(Range, EndRange, -Height / 2, Height / 2, 0f);
 
             // right
             Start = Slices / 4 * 3;
@@ -312,7 +312,7 @@ namespace VELDETRO {
             EndRange = ty.CurrentFaceItem.Num;
 
             // Move TOP
-            Trancerate(Range, EndRange, Height / 2, Height / 2, 0f);
+            Translate(Range, EndRange, Height / 2, Height / 2, 0f);
 
             // left
             Start = 0;
@@ -322,7 +322,7 @@ namespace VELDETRO {
             EndRange = ty.CurrentFaceItem.Num;
 
             // Move
-            Trancerate(Range, EndRange, Height / 2, -Height / 2, 0f);
+            Translate(Range, EndRange, Height / 2, -Height / 2, 0f);
             // 90°回転
             Rotate(Range, EndRange, 0, 270, 0);
 
@@ -332,7 +332,7 @@ namespace VELDETRO {
             EndRange = ty.CurrentFaceItem.Num;
 
             // Move
-            Trancerate(Range, EndRange, Height / 2, -Height / 2, 0f);
+            Translate(Range, EndRange, Height / 2, -Height / 2, 0f);
             Rotate(Range, EndRange, 0, 90, 0);
 
             // right
@@ -343,7 +343,7 @@ namespace VELDETRO {
             EndRange = ty.CurrentFaceItem.Num;
 
             // Move
-            Trancerate(Range, EndRange, Height / 2, Height / 2, 0f);
+            Translate(Range, EndRange, Height / 2, Height / 2, 0f);
             // 90°回転
             Rotate(Range, EndRange, 0, 270, 0);
 
@@ -353,7 +353,7 @@ namespace VELDETRO {
             EndRange = ty.CurrentFaceItem.Num;
 
             // Move
-            Trancerate(Range, EndRange, Height / 2, Height / 2, 0f);
+            Translate(Range, EndRange, Height / 2, Height / 2, 0f);
             Rotate(Range, EndRange, 0, 90, 0);
 
             // front
@@ -364,7 +364,7 @@ namespace VELDETRO {
             EndRange = ty.CurrentFaceItem.Num;
 
             // Move
-            Trancerate(Range, EndRange, Height / 2, -Height / 2, 0f);
+            Translate(Range, EndRange, Height / 2, -Height / 2, 0f);
             Rotate(Range, EndRange, 90, 0, 0);
 
             // back
@@ -375,7 +375,7 @@ namespace VELDETRO {
             EndRange = ty.CurrentFaceItem.Num;
 
             // Move
-            Trancerate(Range, EndRange, -Height / 2, -Height / 2, 0f);
+            Translate(Range, EndRange, -Height / 2, -Height / 2, 0f);
             Rotate(Range, EndRange, 90, 0, 0);
 
             // left
@@ -386,7 +386,7 @@ namespace VELDETRO {
             EndRange = ty.CurrentFaceItem.Num;
 
             // Move
-            Trancerate(Range, EndRange, -Height / 2, Height / 2, 0f);
+            Translate(Range, EndRange, -Height / 2, Height / 2, 0f);
             Rotate(Range, EndRange, 90, 0, 0);
 
             // right
@@ -397,7 +397,7 @@ namespace VELDETRO {
             EndRange = ty.CurrentFaceItem.Num;
 
             // Move
-            Trancerate(Range, EndRange, Height / 2, Height / 2, 0f);
+            Translate(Range, EndRange, Height / 2, Height / 2, 0f);
             Rotate(Range, EndRange, 90, 0, 0);
 
             /****** FACE ******/
@@ -407,7 +407,7 @@ namespace VELDETRO {
             for (int i = 0; i < 6; i++) {
 
                 Range = ty.CurrentFaceItem.Num;
-                ty.glBegin(7);
+                ty.glBegin(GL3D.GL_QUADS);
 
                 ty.glNormal(0f, 0f, 1f);
                 ty.glVertex(-Height / 2, +Height / 2, 0f);
@@ -429,7 +429,7 @@ namespace VELDETRO {
                 ty.glBindTexture(ty.CurrentFaceItem.Num, tex);
 
                 // Countor moved
-                Trancerate(Range, EndRange, 0, 0, Radius + Height / 2);
+                Translate(Range, EndRange, 0, 0, Radius + Height / 2);
 
                 switch (i) {
                     case 0: // 1
@@ -474,7 +474,7 @@ namespace VELDETRO {
             }
         }
 
-        private void Trancerate(int StartNum, int EndNum, float x, float y, float z) {
+        private void Translate(int StartNum, int EndNum, float x, float y, float z) {
 
             foreach (FaceItem Fi in ty.CurrentObjectItem.Faces) {
                 if (Fi.Num > StartNum && Fi.Num <= EndNum) {
@@ -487,9 +487,9 @@ namespace VELDETRO {
 
         public void Earth(double radius, int slices, int stacks) {
             // 2000年3月20日0時0分を起点とする
-            DateTime Smaple = new DateTime(2000, 3, 20, 0, 0, 0);
+            DateTime Sample = new DateTime(2000, 3, 20, 0, 0, 0);
             DateTime Real = DateTime.Now;
-            TimeSpan sp = Real.Subtract(Smaple);
+            TimeSpan sp = Real.Subtract(Sample);
 
             // 直射日光が地球上に当たる角度を計算
             double angle = (sp.Days * RevAnglePDay + (((sp.Minutes / 60.0 + sp.Hours) - TimeDiff) * RevAnglePHour)) % 360;
@@ -520,7 +520,7 @@ namespace VELDETRO {
                         if (x == 1 && y == 1 && z == 1) continue;
 
                         for (int i = 0; i < 6; i++) {
-                            ty.glBegin(2);
+                            ty.glBegin(GL3D.GL_LINE_LOOP);
                             ty.glColor(CubeData.color[i]);
                             ty.glNormal(CubeData.normalf[i]);
                             for (int j = 0; j < 4; j++) {
@@ -582,7 +582,7 @@ namespace VELDETRO {
                         if (i > 0 && i < CubeSize - 1 && j > 0 && j < CubeSize - 1 && k > 0 && k < CubeSize - 1) continue;
 
                         for (int s = 0; s < 6; s++) {
-                            ty.glBegin(7);
+                            ty.glBegin(GL3D.GL_QUADS);
 
                             ty.glColor(0.2f, 0.2f, 0.2f, 0.2f);
                             ty.glNormal(CubeData.normalf[s]);
@@ -719,7 +719,7 @@ namespace VELDETRO {
                         for (int c = 0; c < CubeSize; c++) {
                             if (c > 0 && c < CubeSize - 1 && b > 0 && b < CubeSize - 1 && a > 0 && a < CubeSize - 1) continue;
 
-                            ty.glBegin(0);
+                            ty.glBegin(GL3D.GL_POINTS);
                             for (int i = 0; i < 6; i++) {
                                 ty.glColor(0f, 0f, 0f);
                                 ty.glNormal(0f, 0f, 0f);
@@ -775,7 +775,6 @@ namespace VELDETRO {
             if (MatrixChanged) {
                 ObjectItem[,,] sCubes = new ObjectItem[CubeSize, CubeSize, CubeSize];
                 ObjectItem[,,] sFaces = new ObjectItem[CubeSize, CubeSize, CubeSize];
-                int[,,] BackID = new int[CubeSize, CubeSize, CubeSize];
                 for (int j = 0; j < CubeSize; j++) {
                     for (int v = 0; v < CubeSize; v++) {
                         for (int i = 0; i < CubeSize; i++) {
@@ -787,8 +786,6 @@ namespace VELDETRO {
                             }
                             sCubes[v, TransX, TransY] = Cubes[v, i, j];
                             sFaces[v, TransX, TransY] = Faces[v, i, j];
-                            if (Cubes[v, i, j] != null)
-                                BackID[v, TransX, TransY] = Cubes[v, i, j].Num;
                         }
 
                     }
@@ -825,7 +822,6 @@ namespace VELDETRO {
             if (MatrixChanged) {
                 ObjectItem[,,] sCubes = new ObjectItem[CubeSize, CubeSize, CubeSize];
                 ObjectItem[,,] sFaces = new ObjectItem[CubeSize, CubeSize, CubeSize];
-                int[,,] BackID = new int[CubeSize, CubeSize, CubeSize];
                 for (int v = 0; v < CubeSize; v++) {
                     for (int i = 0; i < CubeSize; i++) {
                         for (int j = 0; j < CubeSize; j++) {
@@ -837,8 +833,6 @@ namespace VELDETRO {
                             }
                             sCubes[TransX, v, TransY] = Cubes[i, v, j];
                             sFaces[TransX, v, TransY] = Faces[i, v, j];
-                            if (Cubes[i, v, j] != null)
-                                BackID[TransX, v, TransY] = Cubes[i, v, j].Num;
                         }
 
                     }
@@ -871,7 +865,6 @@ namespace VELDETRO {
             if (MatrixChanged) {
                 ObjectItem[,,] sCubes = new ObjectItem[CubeSize, CubeSize, CubeSize];
                 ObjectItem[,,] sFaces = new ObjectItem[CubeSize, CubeSize, CubeSize];
-                int[,,] BackID = new int[CubeSize, CubeSize, CubeSize];
                 for (int v = 0; v < CubeSize; v++) {
                     for (int i = 0; i < CubeSize; i++) {
                         for (int j = 0; j < CubeSize; j++) {
@@ -883,8 +876,6 @@ namespace VELDETRO {
                             }
                             sCubes[TransX, TransY, v] = Cubes[i, j, v];
                             sFaces[TransX, TransY, v] = Faces[i, j, v];
-                            if (Cubes[i, j, v] != null)
-                                BackID[TransX, TransY, v] = Cubes[i, j, v].Num;
                         }
 
                     }

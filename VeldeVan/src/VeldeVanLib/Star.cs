@@ -149,7 +149,7 @@ namespace VeldeVan {
 				//	地球の拠点
 				this.EarthPoint[i] = ty.tyNewObject();
 				this.EarthPoint[i].IsDrawBackSide = true;
-				ty.glBegin((int)PrimitiveType.LINES);
+				ty.glBegin(GL3D.GL_LINES);
 				ty.glColor(System.Drawing.Color.Red);
 				ty.glVertex(xyz1);
 				ty.glVertex(xyz2);
