@@ -324,7 +324,7 @@ namespace VeldeVan
 		internal static double OneYear = 365.25;
 		// 内惑星
 		internal static PlanetInfo Sun
-			= new PlanetInfo("太陽", "Sun", 654.5999999999999, 0, 0);
+			= new PlanetInfo("太陽", "Sun", 27.275 * 24, 0, 0);
 		internal static PlanetInfo Mercury
 			= new PlanetInfo("水星", "Mercury", 1407.6, 87.97, 0);
 		internal static PlanetInfo Venus
@@ -332,7 +332,7 @@ namespace VeldeVan
 		internal static PlanetInfo Earth
 			= new PlanetInfo("地球", "Earth", 24d, OneYear, 23.4393);// 2000分点
 		internal static PlanetInfo Mars
-			= new PlanetInfo("火星", "Mars", 24.624000000000002, 686.98, 25.00);
+			= new PlanetInfo("火星", "Mars", 1.026 * 24, 686.98, 25.00);
         // 外惑星
         internal static PlanetInfo Jupiter
 			= new PlanetInfo("木星", "Jupiter", 9.924, 11.86 * OneYear, 3.08);
@@ -341,7 +341,7 @@ namespace VeldeVan
 		internal static PlanetInfo Uranus
             = new PlanetInfo("天王星", "Uranus", 17.2344, 84.25301 * OneYear, 97.9);// 逆回転
 		internal static PlanetInfo Neptune
-			= new PlanetInfo("海王星", "Neptune", 16.108800000000002, 164.79 * OneYear, 29.6);
+			= new PlanetInfo("海王星", "Neptune", 0.6712 * 24, 164.79 * OneYear, 29.6);
 		// 月
 		internal static PlanetInfo Moon
 			= new PlanetInfo("月", "Moon", 1.0, 27.32166155, 1.5);

@@ -113,20 +113,20 @@ namespace VeldeVan
 				this.Orbital.Sun.SunRA = 180;
 				this.Orbital.Sun.SunDec = -1;
 			}
-			Planets.m_Planets.Add((Planet)this.sun);
+			Planets.m_Planets.Add(this.sun);
 
 			// 水星
 			this.mercury = new Mercury(ty, glut, tyut, MercurySize, 36, 24, BIsLight);
 			this.mercury.PlanetInfo = PlanetInfos.Mercury;
 			this.mercury.OrbitInfo = Orbital.Mercury;
-			Planets.m_Planets.Add((Planet)this.mercury);
+			Planets.m_Planets.Add(this.mercury);
 
 			// 金星
 			this.venus = new Venus(ty, glut, tyut, VenusSize, 36, 24, BIsLight);
 			this.venus.NamePos = new Point(8, 16);
 			this.venus.PlanetInfo = PlanetInfos.Venus;
 			this.venus.OrbitInfo = Orbital.Venus;
-			Planets.m_Planets.Add((Planet)this.venus);
+			Planets.m_Planets.Add(this.venus);
 
 			// 地球
 			this.earth = new Earth(ty, glut, tyut, EarthSize, 36, 36, IsLight, 
@@ -136,39 +136,39 @@ namespace VeldeVan
 					ViewPoint});
 			this.earth.PlanetInfo = PlanetInfos.Earth;
 			this.earth.OrbitInfo = Orbital.EMBary;
-			Planets.m_Planets.Add((Planet)this.earth);
+			Planets.m_Planets.Add(this.earth);
 
 			// 月
 			this.moon = new Moon(ty, glut, tyut, MoonSize, 36, 24, IsLight);
 			this.moon.PlanetInfo = PlanetInfos.Moon;
 			this.moon.OrbitInfo = Orbital.Moon;
-			Planets.m_Planets.Add((Planet)this.moon);
+			Planets.m_Planets.Add(this.moon);
 			// 火星
 			this.mars = new Mars(ty, glut, tyut, MarsSize, 36, 24, BIsLight);
 			this.mars.PlanetInfo = PlanetInfos.Mars;
 			this.mars.OrbitInfo = Orbital.Mars;
-			Planets.m_Planets.Add((Planet)this.mars);
+			Planets.m_Planets.Add(this.mars);
 			// 木星
 			this.jupiter = new Jupiter(ty, glut, tyut, JupiterSize, 36, 24, BIsLight);
 			this.jupiter.PlanetInfo = PlanetInfos.Jupiter;
 			this.jupiter.OrbitInfo = Orbital.Jupiter;
-			Planets.m_Planets.Add((Planet)this.jupiter);
+			Planets.m_Planets.Add(this.jupiter);
 			// 土星
 			this.saturn = new Saturn(ty, glut, tyut, SaturnSize, 36, 36, BIsLight);
 			this.saturn.PlanetInfo = PlanetInfos.Saturn;
 			this.saturn.OrbitInfo = Orbital.Saturn;
-			Planets.m_Planets.Add((Planet)this.saturn);
+			Planets.m_Planets.Add(this.saturn);
 			// 天王星
 			this.uranus = new Uranus(ty, glut, tyut, UranusSize, 36, 24, BIsLight);
 			this.uranus.PlanetInfo = PlanetInfos.Uranus;
 			this.uranus.NamePos = new Point(8, 12);
 			this.uranus.OrbitInfo = Orbital.Uranus;
-			Planets.m_Planets.Add((Planet)this.uranus);
+			Planets.m_Planets.Add(this.uranus);
 			// 海王星
 			this.neptune = new Neptune(ty, glut, tyut, NeptuneSize, 36, 24, BIsLight);
 			this.neptune.PlanetInfo = PlanetInfos.Neptune;
 			this.neptune.OrbitInfo = Orbital.Neptune;
-			Planets.m_Planets.Add((Planet)this.neptune);
+			Planets.m_Planets.Add(this.neptune);
 
 		}
 		// 軌道計算を行い惑星の方位を求める
@@ -347,13 +347,13 @@ namespace VeldeVan
 			{
 				if (planet.PlanetInfo.OrbitRotateDays != 0)
 				{
-					planet.OrbitInfo.CalcOrbitPoints(dt, (double)planet.PlanetInfo.OrbitRotateDays);
+					planet.OrbitInfo.CalcOrbitPoints(dt, planet.PlanetInfo.OrbitRotateDays);
 					this.Orbits.Children.Add(ty.tyNewObject());
-					ty.glBegin(0);
+					ty.glBegin(GL3D.GL_POINTS);
 					foreach (OrbitData od in planet.OrbitInfo.OrbitPoints)
 					{
 						double D = od.DistanceRate * Distance
-							* (planet.OrbitInfo.a0 / 149597870700.0);
+							* (planet.OrbitInfo.a0 / OrbitInfo.AU);
 
 
 						Matrix4x4 m = Object3D.CreateRotationBase((float)(od.Dec), (float)(od.RA), 0);
@@ -424,7 +424,7 @@ namespace VeldeVan
 				{
 					planet.Draw(null,
 						earth.earth.Position,
-						(float)(DistanceBase * 0.1 * (planet.OrbitInfo.a0 / 149597870700.0)),
+						(float)(DistanceBase * 0.1 * (planet.OrbitInfo.a0 / OrbitInfo.AU)),
 						(float)(planet.OrbitInfo.RA),
 						(float)(planet.OrbitInfo.Dec),
 						0,
@@ -446,7 +446,7 @@ namespace VeldeVan
 				{
 					planet.Draw(null,
 						new Point3D(0, 0, 0),
-						(float)(DistanceBase * (planet.OrbitInfo.a0 / 149597870700.0)),
+						(float)(DistanceBase * (planet.OrbitInfo.a0 / OrbitInfo.AU)),
 						(float)(planet.OrbitInfo.RA),
 						(float)(planet.OrbitInfo.Dec),
 						0,

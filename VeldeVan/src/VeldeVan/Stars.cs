@@ -237,9 +237,8 @@ namespace VeldeVan
             // 銀河を描く
             if ((sdt & StarDataType.Milkyway) == StarDataType.Milkyway)
             {
-                foreach (Surface sf in milkyway.Surfaces.Items)
+                foreach (Surface pl in milkyway.Surfaces.Items)
                 {
-                    Surface pl = sf;
                     if (pl.IsDraw)
                     {
                         if ((IsFront && pl.FacePoint.Z >= 0) || (!IsFront && pl.FacePoint.Z <= 0))
@@ -305,16 +304,16 @@ namespace VeldeVan
                                         {
                                             if (!string.IsNullOrEmpty(si.Name))
                                                 gr.DrawString(si.Name, ty.Font, br2,
-                                                    (float)CelestialMap[i, j].Verts[0].p3d.X + 4,
-                                                    (float)-CelestialMap[i, j].Verts[0].p3d.Y + 4);
+                                                    CelestialMap[i, j].Verts[0].p3d.X + 4,
+                                                    -CelestialMap[i, j].Verts[0].p3d.Y + 4);
 
                                         }
                                         else
                                         {
                                             if (!string.IsNullOrEmpty(si.ID))
                                                 gr.DrawString(si.ID, ty.Font, br2,
-                                                    (float)CelestialMap[i, j].Verts[0].p3d.X + 4,
-                                                    (float)-CelestialMap[i, j].Verts[0].p3d.Y + 4);
+                                                    CelestialMap[i, j].Verts[0].p3d.X + 4,
+                                                    -CelestialMap[i, j].Verts[0].p3d.Y + 4);
                                         }
                                     }
                                     else
@@ -324,8 +323,8 @@ namespace VeldeVan
                                             string ss;
                                             ss = (si.sliceHour * 15).ToString() + "/" + si.stackAngle.ToString();
                                             gr.DrawString(ss, ty.Font, br2,
-                                                    (float)CelestialMap[i, j].Verts[0].p3d.X + 4,
-                                                    (float)-CelestialMap[i, j].Verts[0].p3d.Y + 4);
+                                                    CelestialMap[i, j].Verts[0].p3d.X + 4,
+                                                    -CelestialMap[i, j].Verts[0].p3d.Y + 4);
                                         }
 
                                     }
@@ -368,7 +367,6 @@ namespace VeldeVan
                     Surface pl = ConstellationBoundary.Surfaces.Items[i];
                     if (pl.IsDraw)
                     {
-                        Pen pn = IsFront ? Pens.LightSkyBlue : Pens.LightBlue;
                         if ((IsFront && pl.FacePoint.Z >= 0) || (!IsFront && pl.FacePoint.Z <= 0))
                             gr.DrawLine(Pens.LightSkyBlue, pl.Vertexs[0].p3d.X, -pl.Vertexs[0].p3d.Y, pl.Vertexs[1].p3d.X, -pl.Vertexs[1].p3d.Y);
                     }
@@ -382,7 +380,6 @@ namespace VeldeVan
                     Surface pl = ConstellationLine.Surfaces.Items[i];
                     if (pl.IsDraw)
                     {
-                        Pen pn = IsFront ? Pens.LightSkyBlue : Pens.LightBlue;
                         if ((IsFront && pl.FacePoint.Z >= 0) || (!IsFront && pl.FacePoint.Z <= 0))
                             gr.DrawLine(Pens.Blue, pl.Vertexs[0].p3d.X, -pl.Vertexs[0].p3d.Y, pl.Vertexs[1].p3d.X, -pl.Vertexs[1].p3d.Y);
                     }
@@ -392,9 +389,8 @@ namespace VeldeVan
             // 星座座標を描く
             if ((sdt & StarDataType.Constellation) == StarDataType.Constellation)
             {
-                foreach (Surface pl in Constellation.Surfaces.Items)
+                foreach (Surface sf in Constellation.Surfaces.Items)
                 {
-                    Surface sf = pl;
                     if (sf.IsDraw)
                     {
                         if(sf.ParentFace.Tag!=null)
@@ -410,9 +406,8 @@ namespace VeldeVan
             // 星を描く
             if ((sdt & StarDataType.Stars) == StarDataType.Stars)
             {
-                foreach (Surface pl in stars.Surfaces.Items)
+                foreach (Surface sf in stars.Surfaces.Items)
                 {
-                    Surface sf = pl;
                     if (sf.IsDraw)
                     {
                         if(sf.ParentFace.Tag!=null)
@@ -533,7 +528,7 @@ namespace VeldeVan
                     string[] star = stBuffer.Split(',');
                     if (StarInfos.ContainsKey(Convert.ToInt32(star[0])) == true)
                     {
-                        StarInfo si = (StarInfo)StarInfos[Convert.ToInt32(star[0])];
+                        StarInfo si = StarInfos[Convert.ToInt32(star[0])];
                         si.Name = star[1];
                         si.ID = star[2];
                     }
@@ -553,7 +548,7 @@ namespace VeldeVan
                     string[] star = stBuffer.Split(',');
                     if (StarInfos.ContainsKey(Convert.ToInt32(star[0])) == true)
                     {
-                        StarInfo si = (StarInfo)StarInfos[Convert.ToInt32(star[0])];
+                        StarInfo si = StarInfos[Convert.ToInt32(star[0])];
                         si.Name = star[17];
                         si.EngName = star[16];
                         si.EngID = star[14];
@@ -577,7 +572,7 @@ namespace VeldeVan
                     string[] star = stBuffer.Split(',');
                     if (StarInfos.ContainsKey(Convert.ToInt32(star[0])) == true)
                     {
-                        StarInfo si = (StarInfo)StarInfos[Convert.ToInt32(star[0])];
+                        StarInfo si = StarInfos[Convert.ToInt32(star[0])];
                         si.EngName = star[1];
                     }
                 }
@@ -601,7 +596,7 @@ namespace VeldeVan
             {
                 for (int d_TrackAngle90 = 0; d_TrackAngle90 < 180; d_TrackAngle90 += 5)
                 {
-                    ty.glBegin(0);
+                    ty.glBegin(GL3D.GL_POINTS);
                     if (d_SliceAngle360 % 1 == 0 && d_TrackAngle90 % 15 == 0)
                     {
                         StarInfo si = new StarInfo("", d_SliceAngle360, Star.GetMapTrackAngle(d_TrackAngle90), 0);
@@ -639,12 +634,11 @@ namespace VeldeVan
             }
 
             // 黄道面
-            double OffsetAngle = (float)PlanetInfos.Earth.AxisAngle;
             for (float d_SliceAngle360 = 0; d_SliceAngle360 < 24; d_SliceAngle360 += 0.5f)
             {
                 float d_TrackAngle90 = (float)((float)PlanetInfos.Earth.AxisAngle * Math.Sin(d_SliceAngle360 * 15 / 180 * Math.PI));
 
-                ty.glBegin(0);
+                ty.glBegin(GL3D.GL_POINTS);
                 Point3D p3d = CalcMapPoint(-d_SliceAngle360 * 15, -d_TrackAngle90, PositionInit.Z);
                 ty.glVertex(p3d);
                 Ecliptic[(int)(d_SliceAngle360 * 2)] = ty.glEnd();
@@ -688,7 +682,7 @@ namespace VeldeVan
                         si.EngID = Names[1];
 
                         si.Color = Color.Orange;
-                        ty.glBegin(0);
+                        ty.glBegin(GL3D.GL_POINTS);
                         ty.CurrentFaceItem.Tag = si;
                         Point3D p3d = CalcMapPoint(-si.sliceHour * 15, -si.stackAngle, PositionInit.Z);
                         ty.glVertex(p3d);
@@ -719,7 +713,7 @@ namespace VeldeVan
                     if (StarInfos.ContainsKey(Convert.ToInt32(constellation[1])) == true &&
                         StarInfos.ContainsKey(Convert.ToInt32(constellation[2])) == true)
                     {
-                        ty.glBegin(1);
+                        ty.glBegin(GL3D.GL_LINES);
                         StarInfo si = StarInfos[Convert.ToInt32(constellation[1])];
                         ty.CurrentFaceItem.Tag = si;
                         Point3D fp = CalcMapPoint(-si.sliceHour * 15, -si.stackAngle, PositionInit.Z);
@@ -752,7 +746,7 @@ namespace VeldeVan
                     StarInfo si1 = new StarInfo(constellation[4], Convert.ToSingle(constellation[0]), Convert.ToSingle(constellation[1]), 1);
                     StarInfo si2 = new StarInfo(constellation[4], Convert.ToSingle(constellation[2]), Convert.ToSingle(constellation[3]), 1);
 
-                    ty.glBegin(1);
+                    ty.glBegin(GL3D.GL_LINES);
                     si1.Color = Color.LightBlue;
                     Point3D fp = CalcMapPoint(-si1.sliceHour * 15, -si1.stackAngle, PositionInit.Z);
                     ty.glVertex(fp);
@@ -784,7 +778,7 @@ namespace VeldeVan
                     int col = Convert.ToInt32(constellation[2]);
                     if (col > 15)
                     {
-                        ty.glBegin(0);
+                        ty.glBegin(GL3D.GL_POINTS);
                         ty.glColor(Color.FromArgb(col, col, col));
                         Point3D fp = CalcMapPoint(-ra * 15, -dec, PositionInit.Z);
                         ty.glVertex(fp);
@@ -807,7 +801,7 @@ namespace VeldeVan
                 StarInfo si = pn.Value;
                 if ((Index >= 1 && Index <= 6 && si.grade < Index + 1) || Index == 7)
                 {
-                    ty.glBegin(0);
+                    ty.glBegin(GL3D.GL_POINTS);
                     ty.CurrentFaceItem.Tag = si;
                     Point3D fp = CalcMapPoint(-si.sliceHour * 15, -si.stackAngle, PositionInit.Z);
                     ty.glVertex(fp);

@@ -79,8 +79,8 @@ namespace VeldeVan
         frmSplash Splash = null;
 
         int WaitTime = 0;
-        float AutoAngle = (float)0;
-        float AutoAngleX = (float)0;
+        float AutoAngle = 0;
+        float AutoAngleX = 0;
         float AutoAngleXStep = 1;
         bool IsRotate = false;
         bool IsNoStop = false;
@@ -113,7 +113,7 @@ namespace VeldeVan
             Splash.Show();
             Application.DoEvents();
             this.Cursor = Cursors.WaitCursor;
-            Slid = new ISOPTabletLib.ISOPSlider(picExit, "⇒", "", "Exit", (float)0.4);
+            Slid = new ISOPTabletLib.ISOPSlider(picExit, "⇒", "", "Exit", 0.4f);
             Slid.CheckedChanged += new EventHandler(Slid_CheckedChanged);
             Slid.Draw();
             cmbLookAt.Items.Add(new LookAtItem("太陽系", LookAt.Planets));
@@ -372,7 +372,7 @@ namespace VeldeVan
             if (ts.Minutes > 0) s = s + ts.Minutes.ToString("#0") + "分";
             s = s + ts.Seconds.ToString("#0") + "秒";
             s += ts.Milliseconds.ToString("000");
-            ts = new TimeSpan((long)(dist / 83.33333333333333 * 10000000));
+            ts = new TimeSpan((long)(dist / (300000.0 / 3600) * 10000000));
             s += "\r\n新幹線で：";
             double years = Math.Truncate(ts.Days / 365.25);
             if (years > 0) s = s + years.ToString("#0") + "年";
@@ -530,7 +530,7 @@ namespace VeldeVan
             }
             finally
             {
-                if (g != null) ((IDisposable)g).Dispose();
+                if (g != null) g.Dispose();
             }
 
             LastRotate = CurrRotate;
@@ -603,7 +603,7 @@ namespace VeldeVan
                     {
                         Light.LightRotate((float)(sunDEC - moonDEC), (float)(sunRA - moonRA), 0);
                         planets.earth.Draw(Light, new Point3D(0, 0, 0), 0, (float)earthRA, 0,0, (float)(earthAngle - 180), -(float)moonRA);
-                        planets.moon.Draw(null, planets.earth.earth.Position, (float)ty.far, 0, 0, 0, (float)moonRA, 0);
+                        planets.moon.Draw(null, planets.earth.earth.Position, ty.far, 0, 0, 0, (float)moonRA, 0);
                         this.planets.DrawOnCelestial(UTC, this.stars, planets, 0, this.LookAt, DispArea);
                         this.ZoomRate = 1.0 / this.planets.moon.OrbitInfo.DistanceRate;
                     }
@@ -805,7 +805,7 @@ namespace VeldeVan
                     switch (this.LookAt)
                     {
                         case LookAt.Planets:
-                            float sun_scale = (float)0.5;
+                            float sun_scale = 0.5f;
                             planets = new Planets(ty,
                                 this.glut,
                                 this.tyut,
@@ -825,7 +825,7 @@ namespace VeldeVan
                                 sun_scale * 2.9f);
                             break;
                         case LookAt.Orbits:
-                            float scale = (float)0.1;
+                            float scale = 0.1f;
                             planets = new Planets(ty,
                                 this.glut,
                                 this.tyut,
@@ -1473,18 +1473,18 @@ namespace VeldeVan
         private void picHelp_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process p;
-            String strDotnetPath;
+            String strHelpPath;
 
-            strDotnetPath = Application.StartupPath + @"\help\" + "VeldeVan.htm";
-            if (File.Exists(strDotnetPath))
+            strHelpPath = Application.StartupPath + @"\help\" + "VeldeVan.htm";
+            if (File.Exists(strHelpPath))
             {
                 p = new Process();
-                p.StartInfo.FileName = strDotnetPath;
+                p.StartInfo.FileName = strHelpPath;
                 p.Start();
             }
             else
             {
-                System.Windows.Forms.MessageBox.Show(strDotnetPath + "が見つかりません！", "VeldeVan");
+                System.Windows.Forms.MessageBox.Show(strHelpPath + "が見つかりません！", "VeldeVan");
             }
         }
 

@@ -78,8 +78,8 @@ namespace VeldeVan {
 			double year = dt.Year;
 			double month = dt.Month;
 			if (month < 3) { year--; month += 12; }
-			double a = Math.Truncate(((double)year) / 100);
-			double b = Math.Truncate((double)year * 365.25) - a + Math.Truncate(a / 4);
+			double a = Math.Truncate(year / 100);
+			double b = Math.Truncate(year * 365.25) - a + Math.Truncate(a / 4);
 			b += Math.Truncate(30.6001 * (month + 1)) + dt.Day + dt.Hour / 24d + dt.Minute / 1440d + dt.Second / 86400d;
 			b += 1720996.5;
 			double JDE = b - 2451545.0;
@@ -122,19 +122,16 @@ namespace VeldeVan {
 			}
 			double l1 = a * (Math.Cos(E0) - e);
 			double l2 = b1 * Math.Sin(E0);
-			PointD PointD = new PointD(l1, l2, 0);
 			this.m_DistanceRate = Math.Sqrt(l1 * l1 + l2 * l2) / a;
 			this.m_x = r11 * l1 + r12 * l2;
 			this.m_y = r21 * l1 + r22 * l2;
 			this.m_z = r31 * l1 + r32 * l2;
 			this.m_Coordimate = new PointD(this.m_x, this.m_y, this.m_z);
-			double tmpWork;
 			//	赤道面
-			tmpWork = this.m_x;
-			m_RA0 = Math.Atan(this.m_y / tmpWork);
+			m_RA0 = Math.Atan(this.m_y / this.m_x);
 			m_Dec0 = Math.Atan(this.m_z / Math.Sqrt(this.m_x * this.m_x + this.m_y * this.m_y));
-			if (tmpWork > 0 && this.m_y < 0) m_RA0 += Math.PI * 2;
-			else if (tmpWork < 0) m_RA0 += Math.PI;
+			if (this.m_x > 0 && this.m_y < 0) m_RA0 += Math.PI * 2;
+			else if (this.m_x < 0) m_RA0 += Math.PI;
 			m_RA0 *= Object3D.RadToDeg;
 			m_Dec0 *= Object3D.RadToDeg;
 			//	地球が視点の黄道座標

@@ -21,7 +21,7 @@ namespace VeldeVan {
 		//	RA(時間表記)から角度を求める
 		//	24時→360 23h30m - 24h
 		internal static float GetHHMMToAngle(int hh24, float mm60) {
-			return ((float)hh24 + mm60 / 60) * 15;
+			return (hh24 + mm60 / 60) * 15;
 		}
 
 		internal static float GetAngleMMToAngle(int Angle90, float mm60) {
@@ -55,21 +55,16 @@ namespace VeldeVan {
 		}
 		//	RAを時表記する
 		internal static string GetRATime(double RAh) {
-			double Angle = RAh;
 			//	時
-			double h = Math.Truncate(Angle);
+			double h = Math.Truncate(RAh);
 			//	分
-			double m = Math.Truncate((Angle - h) * 60);
-			//	秒
-			double s = (Angle - (h + m)) * 3600;
-			
+			double m = Math.Truncate((RAh - h) * 60);
 			return h.ToString() + "h " + m.ToString() + "m";
 		}
 		//	Decを度分秒表記する
 		internal static string GetDec(double Dec) {
 			double d = Math.Truncate(Dec);
 			double m = Math.Truncate((Dec - d) * 60);
-			double s = (d - (d + m / 60)) * 3600;
 			return d.ToString() + "° " + Math.Abs(m).ToString() + "'";
 		}
 	}
@@ -99,7 +94,6 @@ namespace VeldeVan {
             this.ty = ty;
             this.glut = glut;
             this.tyut = tyut;
-			this.Visible = this.Visible;
 			this.SunLight = new Light(this.ty);
 			SunLight.LightColor = System.Drawing.Color.FromArgb(32, 32, 32);
 			SunLight.LightMax = 1f;
@@ -317,7 +311,7 @@ namespace VeldeVan {
 			ty.glTranslateInit(PositionInit);
 			ty.glRotatePosition(0, 0, 0);
 			mercury.Light = SunLight;
-			SunLight.LightRotate((float)(-GradientAngle), 180 + OrbitAngle, 0);
+			SunLight.LightRotate(-GradientAngle, 180 + OrbitAngle, 0);
 		}
 	}
 	//	金星
@@ -327,8 +321,6 @@ namespace VeldeVan {
 		}
 		internal Venus(GL3D ty, glut glut, tyut tyut, double radius, int slices, int stacks, bool IsLight)
             : base(ty, glut, tyut, IsLight) {
-			this.ty = ty;
-			this.glut = glut;
 			//	金星本体
 			this.ThisObject = ty.tyNewObject();
 			this.ThisObject.Tag = this;
@@ -365,7 +357,7 @@ namespace VeldeVan {
 			PositionInit = DrawPoint;
 			ty.glTranslateInit(PositionInit);
 			ty.glRotatePosition(0, 0, 0);
-			SunLight.LightRotate((float)(-GradientAngle), 180 + OrbitAngle, 0);
+			SunLight.LightRotate(-GradientAngle, 180 + OrbitAngle, 0);
 			venus.Light = SunLight;
 		}
 	}
