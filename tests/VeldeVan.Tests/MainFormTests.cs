@@ -11,7 +11,7 @@ namespace VeldeVan.Tests
     public class MainFormTests
     {
         [Fact]
-        public void Job01_start_loads_stars_default_settings_clock_and_closes_the_splash()
+        public void Start_loads_stars_default_settings_clock_and_closes_the_splash()
         {
             frmMain f = App.Open();
             App.Get<PictureBox>(f, "picBody").Refresh();
@@ -26,7 +26,7 @@ namespace VeldeVan.Tests
         }
 
         [Fact]
-        public void Job02_solar_system_views_draw_the_sun_planets_and_orbits()
+        public void Solar_system_views_draw_the_sun_planets_and_orbits()
         {
             frmMain f = App.Open();
             App.View(f, "惑星");
@@ -52,7 +52,7 @@ namespace VeldeVan.Tests
         }
 
         [Fact]
-        public void Job03_views_from_the_sun_and_the_moon_show_the_earth()
+        public void Views_from_the_sun_and_the_moon_show_the_earth()
         {
             frmMain f = App.Open();
             App.View(f, "太陽から");
@@ -64,7 +64,7 @@ namespace VeldeVan.Tests
         }
 
         [Fact]
-        public void Job04_celestial_views_put_the_earth_inside_and_the_planets_on_the_sphere()
+        public void Celestial_views_put_the_earth_inside_and_the_planets_on_the_sphere()
         {
             frmMain f = App.Open();
             foreach (string view in new[] { "春分点", "夏至", "秋分点", "冬至", "天の北極", "天の南極" })
@@ -107,7 +107,7 @@ namespace VeldeVan.Tests
         }
 
         [Fact]
-        public void Job05_observer_views_face_their_own_direction_with_the_sky_unmirrored()
+        public void Observer_views_face_their_own_direction_with_the_sky_unmirrored()
         {
             frmMain f = App.Open();
             // view, its axis (the back centre) and the screen's right, as north, east, up
@@ -138,7 +138,7 @@ namespace VeldeVan.Tests
         }
 
         [Fact]
-        public void Job06_from_the_earth_the_view_turns_to_each_body_saturn_and_uranus_with_rings()
+        public void From_the_earth_the_view_turns_to_each_body_saturn_and_uranus_with_rings()
         {
             frmMain f = App.Open();
             App.Get<ComboBox>(f, "cmbDispArea").SelectedIndex = 2;
@@ -166,7 +166,7 @@ namespace VeldeVan.Tests
         }
 
         [Fact]
-        public void Job07_date_offsets_move_the_planets_and_reset_brings_them_back()
+        public void Date_offsets_move_the_planets_and_reset_brings_them_back()
         {
             frmMain f = App.Open();
             App.View(f, "惑星");
@@ -182,7 +182,7 @@ namespace VeldeVan.Tests
         }
 
         [Fact]
-        public void Job08_display_options_add_and_remove_what_they_name()
+        public void Display_options_add_and_remove_what_they_name()
         {
             frmMain f = App.Open();
             App.Get<ComboBox>(f, "cmbDispArea").SelectedIndex = 2;
@@ -221,7 +221,7 @@ namespace VeldeVan.Tests
         }
 
         [Fact]
-        public void Job09_zoom_position_drag_and_wheel_change_the_view()
+        public void Zoom_position_drag_and_wheel_change_the_view()
         {
             frmMain f = App.Open();
             App.View(f, "春分点");
@@ -262,7 +262,7 @@ namespace VeldeVan.Tests
         }
 
         [Fact]
-        public void Job10_tool_tips_name_the_star_or_planet_and_two_planets_give_their_distance()
+        public void Tool_tips_name_the_star_or_planet_and_two_planets_give_their_distance()
         {
             frmMain f = App.Open();
             App.Get<ComboBox>(f, "cmbDispArea").SelectedIndex = 2;
@@ -306,7 +306,7 @@ namespace VeldeVan.Tests
         }
 
         [Fact]
-        public void Job11_auto_play_advances_the_time_and_turns_the_solar_view()
+        public void Auto_play_advances_the_time_and_turns_the_solar_view()
         {
             frmMain f = App.Open();
             App.View(f, "惑星");
@@ -326,7 +326,7 @@ namespace VeldeVan.Tests
         }
 
         [Fact]
-        public void Job12_control_panel_rolls_away_and_back_and_can_be_dragged()
+        public void Control_panel_rolls_away_and_back_and_can_be_dragged()
         {
             frmMain f = App.Open();
             Panel panel = App.Get<Panel>(f, "pnlControl");
@@ -351,7 +351,7 @@ namespace VeldeVan.Tests
         }
 
         [Fact]
-        public void Job13_setup_saves_checked_numbers_and_refuses_wrong_ones()
+        public void Setup_saves_checked_numbers_and_refuses_wrong_ones()
         {
             frmMain f = App.Open();
             App.Call(f, "btnSetup_Click", null, EventArgs.Empty);
@@ -392,7 +392,7 @@ namespace VeldeVan.Tests
         }
 
         [Fact]
-        public void Job14_help_opens_the_page_or_says_it_is_missing()
+        public void Help_opens_the_page_or_says_it_is_missing()
         {
             frmMain f = App.Open();
             // the page beside the running program (the test host here)
@@ -424,7 +424,7 @@ namespace VeldeVan.Tests
         }
 
         [Fact]
-        public void Job15_exit_slider_closes_only_at_the_end_and_the_window_moves_and_resizes()
+        public void Exit_slider_closes_only_at_the_end_and_the_window_moves_and_resizes()
         {
             frmMain f = App.Open();
             int left = f.Left, width = f.Width;
