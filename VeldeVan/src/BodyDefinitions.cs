@@ -152,6 +152,8 @@ namespace VeldeVan
 					new Point(0, 0),
 					new Point(this.bmpRing.Width, this.bmpRing.Height)
 				});
+			gRing.Dispose();
+			b.Dispose();
 
 			this.uranusRing = ty.tyNewObject();
 			this.uranusRing.IsDrawBackSide = true;
@@ -194,11 +196,16 @@ namespace VeldeVan
 				ty.glRotatePosition(GradientAngle, OrbitAngle, 0);
 			}
 
-			this.uranus.Light = this.SunLight;
-			this.SunLight.LightRotate(-GradientAngle, 180.0f + OrbitAngle, 0);
+			this.uranus.Light = Light;
+			this.uranusRing.Light = Light;
+			if (Light == null)
+			{
+				this.uranus.Light = this.SunLight;
+				this.SunLight.LightRotate(-GradientAngle, 180.0f + OrbitAngle, 0);
 
-			this.uranusRing.Light = this.SunLight.Clone();
-			this.uranusRing.Light.IsLight = Planets.IsLight;
+				this.uranusRing.Light = this.SunLight.Clone();
+				this.uranusRing.Light.IsLight = Planets.IsLight;
+			}
 		}
 		internal override void Draw(
 			VELDETRO.Point3D DrawPoint,
@@ -215,7 +222,7 @@ namespace VeldeVan
 			this.uranusRing.IsDraw = this.uranus.IsDraw;
 
 			this.ty.CurrentObjectItem = this.uranus;
-			this.ty.glRotate(90.0f + (float)PlanetInfos.Uranus.AxisAngle, 90, 0);
+			this.ty.glRotate(90.0f + (float)PlanetInfos.Uranus.AxisAngle, 90, -RotateAngle);
 			this.PositionInit = DrawPoint;
 			this.ty.glTranslateInit(this.PositionInit);
 			this.ty.glRotatePosition(0, 0, 0);

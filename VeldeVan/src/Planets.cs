@@ -402,8 +402,9 @@ namespace VeldeVan
 					{
 						Surface s0 = oi.Surfaces.Items[j - 1];
 						Surface s1 = oi.Surfaces.Items[j];
+						using (Pen pen = new Pen(this.OrbitLineColor[count]))
 						{
-							gr.DrawLine(new Pen(this.OrbitLineColor[count]),
+							gr.DrawLine(pen,
 								s0.Vertexs[0].p3d.X, -s0.Vertexs[0].p3d.Y,
 								s1.Vertexs[0].p3d.X, -s1.Vertexs[0].p3d.Y);
 						}

@@ -34,6 +34,9 @@ namespace VeldeVan.Tests
             p.CalcOrbit(dt, LookAt.Planets); // seen from the Sun
             Assert.InRange(p.earth.OrbitInfo.HowFar() / OrbitInfo.AU, 0.98, 0.99);
             Assert.InRange(p.mars.OrbitInfo.HowFar() / OrbitInfo.AU, 1.38, 1.42);
+            // far from 2000 the elements' own rates count: JPL's elements give Saturn 10.0565 AU from the Sun
+            p.CalcOrbit(new DateTime(1900, 6, 1), LookAt.Planets);
+            Assert.InRange(p.saturn.OrbitInfo.HowFar() / OrbitInfo.AU, 10.0560, 10.0570);
         }
 
         [Fact]

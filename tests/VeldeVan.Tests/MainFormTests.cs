@@ -161,7 +161,13 @@ namespace VeldeVan.Tests
             Assert.True(App.Planets(f).saturn.saturnRing.IsDraw);
             Assert.Equal(8f, App.Planets(f).saturn.saturnRing.Scale.X);
             App.View(f, "天王星");
-            Assert.True(App.Planets(f).uranus.uranusRing.IsDraw);
+            Uranus uranus = App.Planets(f).uranus;
+            Assert.True(uranus.uranusRing.IsDraw);
+            Assert.NotEqual(0f, uranus.uranus.Angle.Z); // the body turns with its ring
+            Assert.Equal(uranus.uranusRing.Angle.Z, uranus.uranus.Angle.Z);
+            Light light = new Light(App.Ty(f));
+            uranus.Draw(light, new Point3D(0, 0, 0), 0, 0, 0, 0, 0, 0);
+            Assert.Same(light, uranus.uranus.Light);
             f.Dispose();
         }
 
@@ -212,6 +218,18 @@ namespace VeldeVan.Tests
             App.Get<ComboBox>(f, "cmbDispArea").SelectedIndex = 0;
             int back = App.Lit(App.Draw(f));
             Assert.True(back < names, "back only " + back + " / " + names);
+            // boundaries on the back side take the back pen
+            App.Get<CheckBox>(f, "chkBoundary").Checked = true;
+            Bitmap bmp = App.Draw(f);
+            int[] pens = new int[2];
+            for (int x = 0; x < bmp.Width; x++)
+                for (int y = 0; y < bmp.Height; y++)
+                {
+                    if (bmp.GetPixel(x, y).ToArgb() == Color.LightSkyBlue.ToArgb()) pens[0]++;
+                    if (bmp.GetPixel(x, y).ToArgb() == Color.LightBlue.ToArgb()) pens[1]++;
+                }
+            Assert.Equal(0, pens[0]);
+            Assert.True(pens[1] > 0);
 
             App.Get<CheckBox>(f, "chkLight").Checked = false;
             Assert.False(App.Planets(f).earth.SunLight.IsLight);
@@ -302,6 +320,9 @@ namespace VeldeVan.Tests
             Assert.StartsWith("太陽 <-> " + other.PlanetInfo.Name + "\r\n現在の距離約：" + km.ToString("#,##0Km"), tip);
             Assert.Contains("光速で：", tip);
             Assert.Contains("新幹線で：", tip);
+            // seconds rounded up to a whole minute carry over
+            Assert.Equal("5h 1m 0s", Star.GetTimeString(15 * (5 + 59.7 / 3600)));
+            Assert.Equal("-11° 0' 0.0\"", Star.GetDegString(-(10 + 59 / 60.0 + 59.97 / 3600)));
             f.Dispose();
         }
 
@@ -320,6 +341,15 @@ namespace VeldeVan.Tests
             for (int i = 0; i < 103; i++) App.Call(f, "timer1_Tick", null, EventArgs.Empty);
             Assert.Equal(1030, App.Get<HScrollBar>(f, "hsMinute").Value);
             Assert.NotEqual(0f, App.Get<Point3D>(f, "LookRotated").Y);
+            // after a full turn the view also tilts, and turns back at 90°
+            App.Get<RadioButton>(f, "rdom").Checked = true;
+            float highest = 0;
+            for (int i = 0; i < 600; i++)
+            {
+                App.Call(f, "timer1_Tick", null, EventArgs.Empty);
+                highest = Math.Max(highest, Math.Abs(App.Get<Point3D>(f, "LookRotated").X));
+            }
+            Assert.Equal(90f, highest);
             App.Get<CheckBox>(f, "chkAuto").Checked = false;
             Assert.False(App.Get<Timer>(f, "timer1").Enabled);
             f.Dispose();
@@ -433,11 +463,14 @@ namespace VeldeVan.Tests
             App.Mouse(move, "MouseMove", 22, 2);
             App.Mouse(move, "MouseUp", 22, 2);
             Assert.Equal(left + 20, f.Left);
+            App.Call(f, "btnSetup_Click", null, EventArgs.Empty); // the picture box now shows the body bitmap
+            PictureBox body = App.Get<PictureBox>(f, "picBody");
             Panel size = App.Get<Panel>(f, "pnlSize");
             App.Mouse(size, "MouseDown", 2, 2);
             App.Mouse(size, "MouseMove", 32, 2);
             App.Mouse(size, "MouseUp", 32, 2);
             Assert.Equal(width + 30, f.Width);
+            Assert.Equal(body.Width, body.Image.Width); // the resized one, not the released one
 
 
             PictureBox exit = App.Get<PictureBox>(f, "picExit");

@@ -242,7 +242,8 @@ namespace VeldeVan
                     if (pl.IsDraw)
                     {
                         if ((IsFront && pl.FacePoint.Z >= 0) || (!IsFront && pl.FacePoint.Z <= 0))
-                            gr.FillRectangle(new SolidBrush(pl.Vertexs[0].Color), new RectangleF(pl.Vertexs[0].p3d.X, -pl.Vertexs[0].p3d.Y, 4, 4));
+                            using (SolidBrush b = new SolidBrush(pl.Vertexs[0].Color))
+                                gr.FillRectangle(b, new RectangleF(pl.Vertexs[0].p3d.X, -pl.Vertexs[0].p3d.Y, 4, 4));
                     }
                 }
             };
@@ -367,8 +368,9 @@ namespace VeldeVan
                     Surface pl = ConstellationBoundary.Surfaces.Items[i];
                     if (pl.IsDraw)
                     {
+                        Pen pn = IsFront ? Pens.LightSkyBlue : Pens.LightBlue;
                         if ((IsFront && pl.FacePoint.Z >= 0) || (!IsFront && pl.FacePoint.Z <= 0))
-                            gr.DrawLine(Pens.LightSkyBlue, pl.Vertexs[0].p3d.X, -pl.Vertexs[0].p3d.Y, pl.Vertexs[1].p3d.X, -pl.Vertexs[1].p3d.Y);
+                            gr.DrawLine(pn, pl.Vertexs[0].p3d.X, -pl.Vertexs[0].p3d.Y, pl.Vertexs[1].p3d.X, -pl.Vertexs[1].p3d.Y);
                     }
                 }
             };
@@ -432,8 +434,9 @@ namespace VeldeVan
                     
                 Size = MaxSize-(int)(si.grade)-Size;
                 if (Size < 0) Size = 1;
-                gr.FillEllipse(new SolidBrush(si.Color), 
-                    new RectangleF(sf.Vertexs[0].p3d.X, -sf.Vertexs[0].p3d.Y, Size, Size));
+                using (SolidBrush b = new SolidBrush(si.Color))
+                    gr.FillEllipse(b, 
+                        new RectangleF(sf.Vertexs[0].p3d.X, -sf.Vertexs[0].p3d.Y, Size, Size));
 
                 if (DispName==1)
                     gr.DrawString(si.Name, ty.Font, br,

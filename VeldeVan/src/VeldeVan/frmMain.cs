@@ -404,7 +404,9 @@ namespace VeldeVan
             {
                 if (picBody.Width > 0 && picBody.Height > 0)
                 {
+                    bmpBody.Dispose();
                     bmpBody = new Bitmap(picBody.Width, picBody.Height);
+                    picBody.Image = bmpBody;
                     ty.SetViewSize(bmpBody.Width, bmpBody.Height);
                     if (this.stars != null)
                         stars.CreateMap(new Size(bmpBody.Width, bmpBody.Height));
@@ -1109,6 +1111,7 @@ namespace VeldeVan
                 RollCount = 10;
                 g = Graphics.FromImage(this.bmpPanelBack);
                 g.CopyFromScreen(pnlControl.PointToScreen(new Point(0, 0)), new Point(0, 0), pnlControl.Size);
+                g.Dispose();
                 picRollBack.Image = bmpPanelBack;
             }
             else
@@ -1116,9 +1119,11 @@ namespace VeldeVan
                 bmpPanel = new Bitmap(pnlControl.Size.Width, pnlControl.Size.Height);
                 g = Graphics.FromImage(bmpPanel);
                 g.CopyFromScreen(pnlControl.PointToScreen(new Point(0, 0)), new Point(0, 0), pnlControl.Size);
+                g.Dispose();
                 bmpPanelBack = new Bitmap(pnlControl.Size.Width, pnlControl.Size.Height);
                 g = Graphics.FromImage(bmpPanelBack);
                 g.DrawImage(this.bmpBody, 0, 0, new Rectangle(pnlControl.Location,pnlControl.Size), GraphicsUnit.Pixel);
+                g.Dispose();
                 RollStep = 1;
                 RollCount = 0;
                 picRollBack.Image = bmpPanel;
@@ -1230,8 +1235,8 @@ namespace VeldeVan
                         {
                             AutoAngleX += AutoAngleXStep;
                             LookRotated.X += AutoAngleXStep;
-                            if (LookAtAngle.X >= 90) AutoAngleXStep = -1;
-                            if (LookAtAngle.X <= -90) AutoAngleXStep = 1;
+                            if (LookRotated.X >= 90) AutoAngleXStep = -1;
+                            if (LookRotated.X <= -90) AutoAngleXStep = 1;
                         }
                     }
                     else

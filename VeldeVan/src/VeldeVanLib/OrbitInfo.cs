@@ -63,7 +63,7 @@ namespace VeldeVan {
 			this.L0 = L * d2r;
 			this.lp = lp * d2r;
 			this.ln = ln * d2r;
-			this.a_dot = a_dot;
+			this.a_dot = a_dot * AU;
 			this.e_dot = e_dot;
 			this.I_dot = I_dot * d2r;
 			this.L_dot = L_dot * d2r;
@@ -90,9 +90,9 @@ namespace VeldeVan {
 			return Epsilon * Math.PI / 180;
 		}
 		internal PointD GetOrbit(double T, PointD r_ecl_earth, double epsilon) {
-			double a = this.a0;
-			double I = this.I0;
-			double e = this.e0;
+			double a = this.a0 + this.a_dot * T;
+			double I = this.I0 + this.I_dot * T;
+			double e = this.e0 + this.e_dot * T;
 			double lp = this.lp + this.lp_dot * T + this.lp_dotT2 * T * T;
 			double ln = this.ln + this.ln_dot * T + this.ln_dotT2 * T * T;
 			double w = lp - ln;

@@ -40,17 +40,18 @@ namespace VeldeVan {
 		}
 		//	RAを時表記する
 		internal static string GetTimeString(double RA) {
-			double Angle = RA / 15;
-			double h = Math.Truncate(Angle);
-			double m = Math.Truncate((Angle - h) * 60);
-			double s = (Angle - (h + m / 60)) * 3600;
+			double Seconds = Math.Round(RA / 15 * 3600);	// 秒単位に丸めてから分ける
+			double h = Math.Truncate(Seconds / 3600);
+			double m = Math.Truncate(Seconds % 3600 / 60);
+			double s = Seconds % 60;
 			return h.ToString() + "h " + m.ToString() + "m " + s.ToString("#0") + "s";
 		}
 		//	Decを度分秒表記する
 		internal static string GetDegString(double Dec) {
-			double d = Math.Truncate(Dec);
-			double m = Math.Truncate((Dec - d) * 60);
-			double s = (Dec - (d + m / 60)) * 3600;
+			double Tenths = Math.Round(Dec * 36000);	// 0.1秒単位に丸めてから分ける
+			double d = Math.Truncate(Tenths / 36000);
+			double m = Math.Truncate(Tenths % 36000 / 600);
+			double s = Tenths % 600 / 10;
 			return d.ToString() + "° " + Math.Abs(m).ToString() + "' " + Math.Abs(s).ToString("#0.0") + "\"";
 		}
 		//	RAを時表記する
