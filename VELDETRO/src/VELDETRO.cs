@@ -99,6 +99,7 @@ namespace VELDETRO
             float a = p1.X * p2.X + p1.Y * p2.Y + p1.Z * p2.Z;
             float b = a / (p1Vect * p2Vect);
             if (b > 1) b = 1;
+            if (b < -1) b = -1;
             return (float)(Math.Acos(b) * RadToDeg);
         }
         /// <summary>
@@ -231,6 +232,7 @@ namespace VELDETRO
         {
             Bitmap bmp = new Bitmap(TexturePath);
             TextureMapping(bmp, IsLeftToRight, IsTopToBottom, slices, tracks, OffsetX, OffsetY);
+            bmp.Dispose();
         }
 
         /// <summary>
@@ -253,6 +255,7 @@ namespace VELDETRO
 
             Graphics bgr = Graphics.FromImage(bmpTexImage2D);
             bgr.DrawImage(bmp, 0, 0, bmpTexImage2D.Width, bmpTexImage2D.Height);
+            bgr.Dispose();
 
             TextureWidth = bmpTexImage2D.Width;
             TextureHeight = bmpTexImage2D.Height;

@@ -39,6 +39,7 @@ namespace VeldeVan.Tests
             Close(Object3D.Translate(new Point3D(1, 2, 3), 1, -2, 0.5f), 2, 0, 3.5f);
             Close(Object3D.Scale(new Point3D(1, 2, 3), 2), 2, 4, 6);
             Assert.Equal(90f, Object3D.WhatAngle(new Point3D(1, 0, 0), new Point3D(0, 0, 5)), 3);
+            Assert.Equal(180f, Object3D.WhatAngle(new Point3D(6.4f, 0.3f, 2.5f), new Point3D(-6.4f, -0.3f, -2.5f)), 3);
         }
 
         [Fact]
@@ -83,6 +84,20 @@ namespace VeldeVan.Tests
             ty.Draw(bmp, Color.Black, false);
             Assert.True(bmp.GetPixel(100, 105).R > 0);
             Assert.Equal(0, bmp.GetPixel(100, 105).G);
+
+            // the scale shows the light only when asked, and a look-mode camera keeps its Z turn
+            ty.Font = SystemFonts.DefaultFont;
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.Black);
+                ty.DrawScale(g, new PointF(100, 100), 50, false);
+            }
+            for (int x = 0; x < 200; x++)
+                for (int y = 0; y < 200; y++)
+                    Assert.NotEqual(Color.White.ToArgb(), bmp.GetPixel(x, y).ToArgb());
+            ty.IsLookMode = true;
+            ty.gluLookRotate(10, 20, 30);
+            Assert.Equal(30f, ty.LookAtZ);
         }
 
         [Fact]

@@ -161,12 +161,12 @@ namespace VELDETRO
                     Count = 0; Length = 0; v = i;
                     if (b.VectorX == 0 && b.VectorY >= 0)//下
                     {
-                        if (b.Length / Parent.CharSize.Size.Width > 0.4) HorizontalLineCount++;
+                        if (b.Length / Parent.CharSize.Size.Height > 0.4) VerticalLineCount++;
                         Angle = b.VectorY;
                     }
                     if (b.VectorY == 0 && b.VectorX <= 0)//左
                     {
-                        if (b.Length / Parent.CharSize.Size.Height > 0.4) VerticalLineCount++;
+                        if (b.Length / Parent.CharSize.Size.Width > 0.4) HorizontalLineCount++;
                         Angle = b.VectorX;
                     }
                 }

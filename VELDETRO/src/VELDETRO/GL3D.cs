@@ -1011,7 +1011,7 @@ namespace VELDETRO
         {
             dLookX = dx % 360;
             dLookY = dy % 360;
-            if ( IsLookMode ) dLookZ = dx % 360;
+            if ( IsLookMode ) dLookZ = dz % 360;
             else dLookZ = dz % 360;
 
             Matrix4x4 Matrix = Object3D.CreateRotationBase( dLookX, dLookY, dLookZ );
@@ -1201,16 +1201,20 @@ namespace VELDETRO
             Bitmap bmp = new Bitmap( 10, 10 );
             Graphics gr = Graphics.FromImage( bmp );
             SizeF Size = gr.MeasureString( Text, Font );
+            gr.Dispose();
+            bmp.Dispose();
             Bitmap Texture = new Bitmap( ( int )Size.Width, ( int )Size.Height );
             Graphics draw = Graphics.FromImage( Texture );
 
             draw.Clear( BackColor );
-            draw.DrawString( Text, Font, new SolidBrush( Color ), 0, 0 );
+            using ( SolidBrush Brush = new SolidBrush( Color ) ) draw.DrawString( Text, Font, Brush, 0, 0 );
+            draw.Dispose();
 
             CurrentObjectItem.IsTransparent = IsTransparent;
             CurrentObjectItem.BackColor = BackColor;
 
             Texture TextTexture = new Texture( Texture, false, true, Text.Length, 1, 0, 0 );
+            Texture.Dispose();
             foreach ( FaceItem item in CurrentObjectItem.Faces )
             {
                 item.Texture = TextTexture;
@@ -1273,6 +1277,7 @@ namespace VELDETRO
             gr.Clear( BackColor );
 
             Draw( gr, bmp, IsDrawScale );
+            gr.Dispose();
         }
 
         /// <summary>
@@ -1308,6 +1313,7 @@ namespace VELDETRO
             m_Center.X = bmp.Width * m_Camera.X;
             m_Center.Y = bmp.Height * m_Camera.Y;
             gr.TranslateTransform( Center.X, Center.Y );
+            gr.Dispose();
         }
 
 
@@ -1633,7 +1639,7 @@ namespace VELDETRO
         /// </summary>
         public void DrawScale( Graphics gr )
         {
-            DrawScale( gr, new PointF( 0, 0 ), 300, true );
+            DrawScale( gr, new PointF( 0, 0 ), 300, IsLight );
         }
 
         /// <summary>
@@ -1641,7 +1647,7 @@ namespace VELDETRO
         /// </summary>
         public void DrawScale( Graphics gr, PointF Center, int Length, bool IsLigt )
         {
-            DrawScale( gr, LookMatrix, new Angles( dLookX, dLookY, dLookZ ), Center, Length, IsLight );
+            DrawScale( gr, LookMatrix, new Angles( dLookX, dLookY, dLookZ ), Center, Length, IsLigt );
         }
 
         /// <summary>

@@ -402,7 +402,8 @@ namespace VELDETRO {
 
             /****** FACE ******/
 
-            Bitmap dicePicture = new Bitmap(File.OpenRead(Path + "\\dice1.bmp"));
+            Stream diceFile = File.OpenRead(Path + "\\dice1.bmp");
+            Bitmap dicePicture = new Bitmap(diceFile);
             Bitmap[] dicePictures = new Bitmap[6];
             for (int i = 0; i < 6; i++) {
 
@@ -424,8 +425,10 @@ namespace VELDETRO {
 
                 Graphics gra = Graphics.FromImage(dicePictures[i]);
                 gra.DrawImage(dicePicture, 0, 0, new Rectangle(i * 100, 0, 100, 100), GraphicsUnit.Pixel);
+                gra.Dispose();
 
                 Texture tex = new Texture(dicePictures[i], true, true, 1, 1, 0, 0);
+                dicePictures[i].Dispose();
                 ty.glBindTexture(ty.CurrentFaceItem.Num, tex);
 
                 // Countor moved
@@ -451,6 +454,8 @@ namespace VELDETRO {
                         break;
                 }
             }
+            dicePicture.Dispose();
+            diceFile.Dispose();
 
             sint1 = null;
             cost1 = null;
@@ -687,6 +692,8 @@ namespace VELDETRO {
 
                         // 一面に数字を付ける場合
                         if (IsNumber && ImageEachFace) {
+                            g2.Dispose();
+                            bmpDraw2.Dispose();
                             bmpDraw2 = new Bitmap(bmpCube);
                             g2 = Graphics.FromImage(bmpDraw2);
                             for (int z = 0; z < ty.CurrentObjectItem.Faces.Count; z++) {
@@ -707,6 +714,14 @@ namespace VELDETRO {
                     }
                 }
             }
+            g.Dispose();
+            bmp.Dispose();
+            g2.Dispose();
+            bmpDraw2.Dispose();
+            font.Dispose();
+            font2.Dispose();
+            sform.Dispose();
+            sform2.Dispose();
 
             /* Create Face */
             float[] f2;
