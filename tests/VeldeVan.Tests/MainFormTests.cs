@@ -221,15 +221,15 @@ namespace VeldeVan.Tests
             // boundaries on the back side take the back pen
             App.Get<CheckBox>(f, "chkBoundary").Checked = true;
             Bitmap bmp = App.Draw(f);
-            int[] pens = new int[2];
+            int front = 0, behind = 0;
             for (int x = 0; x < bmp.Width; x++)
                 for (int y = 0; y < bmp.Height; y++)
                 {
-                    if (bmp.GetPixel(x, y).ToArgb() == Color.LightSkyBlue.ToArgb()) pens[0]++;
-                    if (bmp.GetPixel(x, y).ToArgb() == Color.LightBlue.ToArgb()) pens[1]++;
+                    if (bmp.GetPixel(x, y).ToArgb() == Color.LightSkyBlue.ToArgb()) front++;
+                    if (bmp.GetPixel(x, y).ToArgb() == Color.LightBlue.ToArgb()) behind++;
                 }
-            Assert.Equal(0, pens[0]);
-            Assert.True(pens[1] > 0);
+            Assert.Equal(0, front);
+            Assert.True(behind > 0);
 
             App.Get<CheckBox>(f, "chkLight").Checked = false;
             Assert.False(App.Planets(f).earth.SunLight.IsLight);
